@@ -1,0 +1,54 @@
+using System.Windows.Forms;
+using WinStartLibrary;
+using System.Resources;
+
+namespace WinStart
+{
+    public class WinStartMessage
+    {
+
+
+
+        public static void ShowWarning(string MessageText)
+        {
+
+            MessageBox.Show(MessageText, FileManager.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Warning);
+
+
+        }
+
+        public static void ShowInfo(string MessageText)
+        {
+            MessageBox.Show(MessageText, FileManager.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Information);
+        }
+
+        public static DialogResult ShowWarningYesNo(string MessageText)
+        {
+            DialogResult result;
+
+            result = MessageBox.Show(MessageText, FileManager.ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
+
+            return result;
+        }
+
+        public static DialogResult ShowWarningOkCancel(string MessageText)
+        {
+            DialogResult result;
+
+            result = MessageBox.Show(MessageText, FileManager.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
+
+            return result;
+        }
+
+
+
+
+        public static void ShowError(string MessageText)
+        {
+
+            MessageBox.Show(MessageText, FileManager.ApplicationName, MessageBoxButtons.OK, MessageBoxIcon.Error);
+
+        }
+
+    }
+}
