@@ -140,6 +140,70 @@ public class ModelFinder
 
     #region -- Functions --
 
+    /// <summary>
+    /// Returns the smallest model of the product that carries the FLC under the finder's
+    /// conditions, or null. Models with an internal bypass can't run non-bypassed; inside delta
+    /// needs a six-wire model, and the starter then sees FLC / 1.5. RatingText and PowerText
+    /// describe the model found.
+    /// </summary>
+    public unsafe ModelRecord FindModel()
+    {
+        ModelRecord[] models = selectedProduct.ModelList;
+        List<ModelRecord> suitableModels = new List<ModelRecord>();
+        List<MaxFlcCalculator> calculators = new List<MaxFlcCalculator>();
+        double[] capacities = new double[models.Length];
+        double starterFLC = sixWire ? flc / 1.5 : flc;
+
+        UpdateOffTime();
+
+        foreach (ModelRecord model in models)
+        {
+            if ((model.InternalBypass && !bypassed) || (sixWire && !model.SixWire))
+            {
+                continue;
+            }
+
+            MaxFlcCalculator flcCalculator = new MaxFlcCalculator();
+            flcCalculator.StartFrequency = startsPerHour;
+            flcCalculator.StartCurrent = startCurrent;
+            flcCalculator.StartRatio = startCurrent / 100.0;
+            flcCalculator.StartTime = startTime;
+            flcCalculator.StopTime = stopTime;
+            flcCalculator.OffTime = offTime;
+            flcCalculator.AmbientTemp = ambientTemp;
+            flcCalculator.Altitude = altitude;
+            flcCalculator.Bypassed = bypassed;
+            flcCalculator.SixWire = sixWire;
+            flcCalculator.InsideDeltaChecked = sixWire;
+
+            double capacity = CalculateMaxFLC(model, flcCalculator);
+            if (capacity >= starterFLC)
+            {
+                capacities[suitableModels.Count] = capacity;
+                suitableModels.Add(model);
+                calculators.Add(flcCalculator);
+            }
+        }
+
+        if (suitableModels.Count == 0)
+        {
+            ratingText = null;
+            powerText = null;
+            return null;
+        }
+
+        double minimum;
+        fixed (double* capacityList = capacities)
+        {
+            minimum = FindTheMinimumValue(capacityList, (UInt32)suitableModels.Count);
+        }
+        int found = Array.IndexOf(capacities, minimum);
+
+        ratingText = calculators[found].GetIECResult(minimum);
+        powerText = calculators[found].GetPowerResult();
+        return suitableModels[found];
+    }
+
     void UpdateOffTime()
     {
         double pcnt;
@@ -152,7 +216,6 @@ public class ModelFinder
 
     double CalculateMaxFLC(ModelRecord model, MaxFlcCalculator  flcCalculator)
     {
-        int debug;
         double worst_case_cont_flc;
         List<String> status;
 
@@ -185,7 +248,7 @@ public class ModelFinder
             model.ModelName,
             model.max_allowed_flc_from_limits,
             (double)startsPerHour,
-            out debug,
+            1,              //tabNumber: the select model path
             status );
 
         return worst_case_cont_flc;

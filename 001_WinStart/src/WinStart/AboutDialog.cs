@@ -243,5 +243,14 @@ namespace WinStart
             
             lblCopyright.Text = "Copyright © 2007 - " + CompanyName;
         }
+
+        /// <summary>
+        /// A 1.0.* version holds its build time: the build number counts the days since
+        /// 1 January 2000 and the revision half the seconds since midnight, local time.
+        /// </summary>
+        public static DateTime GetBuildDateTime(Version version)
+        {
+            return new DateTime(2000, 1, 1).AddDays(version.Build).AddSeconds(version.Revision * 2);
+        }
     }
 }

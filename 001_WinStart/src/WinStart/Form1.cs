@@ -36,7 +36,7 @@ namespace WinStart
             try
             {
                 // Get Culture used
-                Thread.CurrentThread.CurrentUICulture = new CultureInfo(Options.GetSetting(WinStartSetting.Culture));
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo(Options.GetSetting(WinStartSetting.CultureCode));
             }
             catch (Exception ex)
             {}
