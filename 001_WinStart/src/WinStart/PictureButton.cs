@@ -56,6 +56,15 @@ namespace WinStart
             base.OnMouseDown(e);
         }
 
+        protected override void OnClick(EventArgs e)
+        {
+            // The click may open a modal dialog before the button sees the mouse go up.
+            pressed = false;
+            mouseOver = false;
+            Invalidate();
+            base.OnClick(e);
+        }
+
         protected override void OnMouseUp(MouseEventArgs e)
         {
             pressed = false;

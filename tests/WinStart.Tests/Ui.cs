@@ -1,0 +1,132 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using System.Runtime.Serialization.Formatters.Binary;
+using System.Windows.Forms;
+using WinStartLibrary;
+using Xunit;
+
+[assembly: CollectionBehavior(CollectionBehavior.CollectionPerAssembly)]
+
+namespace WinStart.Tests
+{
+    /// <summary>
+    /// Test helpers: writes a database beside the test exe (where WinStart looks for it) and
+    /// drives modal windows from a timer on the thread that shows them.
+    /// </summary>
+    static class Ui
+    {
+        public static string ExeDir
+        {
+            get { return Path.GetDirectoryName(Application.ExecutablePath); }
+        }
+
+        /// <summary>Writes db as the only *.wdb beside the exe; null leaves none.</summary>
+        public static void WriteDatabase(wsDataBase db)
+        {
+            foreach (string f in Directory.GetFiles(ExeDir, "*.wdb"))
+            {
+                File.Delete(f);
+            }
+            if (db != null)
+            {
+                using (FileStream fs = File.Create(Path.Combine(ExeDir, "Test.wdb")))
+                {
+                    new BinaryFormatter().Serialize(fs, db);
+                }
+            }
+        }
+
+        public static FileManager LoadFileManager(wsDataBase db)
+        {
+            WriteDatabase(db);
+            FileManager fm = new FileManager();
+            Assert.True(fm.LoadDatabase());
+            return fm;
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            Control[] found = parent.Controls.Find(name, true);
+            Assert.NotEmpty(found);
+            return (T)found[0];
+        }
+
+        public static object Call(object target, string method, params object[] args)
+        {
+            return target.GetType().GetMethod(method, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public)
+                         .Invoke(target, args);
+        }
+
+        /// <summary>
+        /// Runs show (which opens modal windows) while a timer answers them: each message box is
+        /// closed and its text collected; the first open form of type T is handed to inDialog
+        /// once it has been shown, then closed.
+        /// </summary>
+        public static List<string> Drive<T>(Action show, Action<T> inDialog) where T : Form
+        {
+            List<string> messages = new List<string>();
+            bool handled = false;
+            int ticks = 0;
+            Timer timer = new Timer();
+            timer.Interval = 300;
+            timer.Tick += delegate
+            {
+                ticks++;
+                foreach (Form f in new List<Form>(OpenForms()))
+                {
+                    if (f.GetType().Name == "MessageBoxForm")
+                    {
+                        FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                        messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
+                        f.Close();
+                        return;
+                    }
+                }
+                foreach (Form f in OpenForms())
+                {
+                    T dialog = f as T;
+                    if (dialog != null && dialog.Visible && !handled && ticks > 2)
+                    {
+                        handled = true;
+                        if (inDialog != null)
+                        {
+                            inDialog(dialog);
+                        }
+                        dialog.Close();
+                        return;
+                    }
+                }
+                if (ticks > 400)
+                {
+                    foreach (Form f in new List<Form>(OpenForms()))
+                    {
+                        f.Close();
+                    }
+                }
+            };
+            timer.Start();
+            try
+            {
+                show();
+            }
+            finally
+            {
+                timer.Stop();
+                timer.Dispose();
+            }
+            return messages;
+        }
+
+        private static IEnumerable<Form> OpenForms()
+        {
+            List<Form> forms = new List<Form>();
+            foreach (Form f in Application.OpenForms)
+            {
+                forms.Add(f);
+            }
+            return forms;
+        }
+    }
+}
