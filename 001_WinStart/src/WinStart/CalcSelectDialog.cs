@@ -995,6 +995,9 @@ namespace WinStart
                 // The first tab in the new order is always the one shown.
                 this.tabCntrlStarter.SelectedIndex = 0;
                 this.tabCntrlStarter.SelectedTab = tabCntrlStarter.TabPages[0];
+                // Mono keeps a page that was removed and inserted again hidden until another tab
+                // is chosen, so the selected page is shown explicitly.
+                this.tabCntrlStarter.SelectedTab.Show();
             }
         }
 
@@ -3517,14 +3520,13 @@ namespace WinStart
         /// <param name="textBox">Text box to validate.</param>
         private void ValidateTextBox(TextBox textBox)
         {
-            // Raises the non-public Control.NotifyValidating through reflection, so the Validating
-            // handler runs without moving focus. This depends on that internal method existing in
-            // the framework.
+            // Raises the protected Control.OnValidating through reflection, so the Validating
+            // handler runs without moving focus. Both .NET Framework and Mono have that method.
             MethodInfo notifyValidating = null;
             Type controlType = null;
             controlType = typeof(Control);
-            notifyValidating = controlType.GetMethod("NotifyValidating", BindingFlags.Instance | BindingFlags.NonPublic);
-            notifyValidating.Invoke(textBox, null);
+            notifyValidating = controlType.GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic);
+            notifyValidating.Invoke(textBox, new object[] { new CancelEventArgs() });
         }
 
         /// <summary>
