@@ -68,54 +68,69 @@ namespace WinStart.Tests
         {
             List<string> messages = new List<string>();
             bool handled = false;
+            Exception failure = null;
             int ticks = 0;
-            Timer timer = new Timer();
-            timer.Interval = 300;
-            timer.Tick += delegate
+            // Two timers, so that message boxes are answered while inDialog waits on one.
+            Timer boxes = new Timer();
+            boxes.Interval = 200;
+            boxes.Tick += delegate
             {
-                ticks++;
-                foreach (Form f in new List<Form>(OpenForms()))
+                foreach (Form f in OpenForms())
                 {
                     if (f.GetType().Name == "MessageBoxForm")
                     {
                         FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
                         messages.Add(text != null ? (string)text.GetValue(f) : f.Text);
                         f.Close();
-                        return;
                     }
                 }
+            };
+            Timer dialogs = new Timer();
+            dialogs.Interval = 300;
+            dialogs.Tick += delegate
+            {
+                ticks++;
                 foreach (Form f in OpenForms())
                 {
                     T dialog = f as T;
                     if (dialog != null && dialog.Visible && !handled && ticks > 2)
                     {
                         handled = true;
-                        if (inDialog != null)
+                        try
                         {
-                            inDialog(dialog);
+                            if (inDialog != null)
+                            {
+                                inDialog(dialog);
+                            }
+                        }
+                        catch (Exception ex)
+                        {
+                            failure = ex;
                         }
                         dialog.Close();
-                        return;
                     }
-                }
-                if (ticks > 400)
-                {
-                    foreach (Form f in new List<Form>(OpenForms()))
+                    else if (ticks > 400)
                     {
                         f.Close();
                     }
                 }
             };
-            timer.Start();
+            boxes.Start();
+            dialogs.Start();
             try
             {
                 show();
             }
             finally
             {
-                timer.Stop();
-                timer.Dispose();
+                boxes.Dispose();
+                dialogs.Dispose();
             }
+            if (failure != null)
+            {
+                throw failure;
+            }
+            Assert.True(handled || inDialog == null, typeof(T).Name + " did not open");
             return messages;
         }
 
