@@ -14,9 +14,13 @@ mkdir -p $out/WizardMotor
 cp stubs/WizardMotor/bin/Debug/net48/WizardMotor.exe $out/WizardMotor/
 printf '#!/bin/sh\nexec mono "$(dirname "$0")/WizardMotor.exe" "$@"\n' > $out/WizardMotor/WizardMotor
 chmod +x $out/WizardMotor/WizardMotor
+# Its parameter files as installed: WinStart watches Validation.prm for changes.
+printf 'Langue=EN\r\nValidation=0\r\n' > $out/WizardMotor/Wizard.prm
+: > $out/WizardMotor/Validation.prm
 # Host programs: the help viewer and the browser (for the sample's web address).
 mkdir -p $out/http:
 ln -sf "$root/stubs/browser" $out/http:/www.example.com
 cd $out
-export MONO_IOMAP=all MONO_HELP_VIEWER="$root/stubs/help-viewer"
+# Mono's inotify watcher takes the code's backslash path literally; its managed one maps it.
+export MONO_IOMAP=all MONO_MANAGED_WATCHER=1 MONO_HELP_VIEWER="$root/stubs/help-viewer"
 exec mono WinStart.exe
