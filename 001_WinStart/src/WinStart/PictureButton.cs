@@ -36,40 +36,40 @@ namespace WinStart
 
         protected override void OnMouseEnter(EventArgs e)
         {
-            mouseOver = true;
-            Invalidate();
+            SetState(true, false);
             base.OnMouseEnter(e);
         }
 
         protected override void OnMouseLeave(EventArgs e)
         {
-            mouseOver = false;
-            pressed = false;
-            Invalidate();
+            SetState(false, false);
             base.OnMouseLeave(e);
         }
 
         protected override void OnMouseDown(MouseEventArgs e)
         {
-            pressed = true;
-            Invalidate();
+            SetState(true, true);
             base.OnMouseDown(e);
         }
 
         protected override void OnClick(EventArgs e)
         {
             // The click may open a modal dialog before the button sees the mouse go up.
-            pressed = false;
-            mouseOver = false;
-            Invalidate();
+            SetState(false, false);
             base.OnClick(e);
         }
 
         protected override void OnMouseUp(MouseEventArgs e)
         {
-            pressed = false;
-            Invalidate();
+            SetState(mouseOver, false);
             base.OnMouseUp(e);
+        }
+
+        private void SetState(bool over, bool down)
+        {
+            mouseOver = over;
+            pressed = down;
+            Invalidate();
         }
     }
 }
