@@ -14,6 +14,7 @@ namespace WinStart
         private ProgressBar progressBar;
         private Label lblStatus;
         private Timer timer;
+        private System.Threading.Thread thread;
         private volatile int progressRate;
         private volatile int progressPosition;
         private volatile string statusText = "";
@@ -21,6 +22,7 @@ namespace WinStart
 
         public SplashScreen(Image splashImage)
         {
+            thread = System.Threading.Thread.CurrentThread;
             FormBorderStyle = FormBorderStyle.None;
             StartPosition = FormStartPosition.CenterScreen;
             ShowInTaskbar = false;
@@ -68,9 +70,14 @@ namespace WinStart
             get { return progressPosition; }
         }
 
+        /// <summary>
+        /// Closes the splash and returns once its thread has ended, so that the main window never
+        /// works beside a second UI thread (Mono's WinForms is not safe with two at once).
+        /// </summary>
         public void CloseSplash()
         {
             closeRequested = true;
+            thread.Join();
         }
 
         private void timer_Tick(object sender, EventArgs e)
