@@ -13,8 +13,7 @@ namespace WinStart.Tests
         /// <summary>Opens Starters > product in the main window, as a user does.</summary>
         internal static List<string> OpenCalculator(string variant, string product, System.Action<CalcSelectDialog> inDialog)
         {
-            Ui.WriteDatabase(WdbMaker.Program.MakeDatabase(variant));
-            using (Form1 form = new Form1())
+            using (Form1 form = Ui.ShowMainWindow(variant))
             {
                 ToolStripMenuItem starters = (ToolStripMenuItem)form.MainMenuStrip.Items[1];
                 ToolStripItem item = starters.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == product);

@@ -13,43 +13,53 @@ namespace WinStart.Tests
         [Fact]
         public void OptionsDialogSavesTheLanguageAndTheMenusFollow()
         {
-            Ui.WriteDatabase(WdbMaker.Program.MakeDatabase("plain"));
-            Options.SetSetting(WinStartSetting.CultureCode, "en-GB");
-            using (Form1 form = new Form1())
+            try
             {
-                ToolStripMenuItem file = (ToolStripMenuItem)form.MainMenuStrip.Items[0];
-                Ui.Drive<OptionsDialog>(() => file.DropDownItems[0].PerformClick(), dialog =>
+                using (Form1 form = Ui.ShowMainWindow("plain"))
                 {
-                    Ui.Find<ComboBox>(dialog, "cmbLanguage").SelectedIndex = 1;
-                    Ui.Find<Button>(dialog, "btnOk").PerformClick();
-                });
-                Assert.Equal("Fichier", file.Text);
-                Assert.Equal("Quitter", file.DropDownItems[1].Text);
+                    ToolStripMenuItem file = (ToolStripMenuItem)form.MainMenuStrip.Items[0];
+                    Ui.Drive<OptionsDialog>(() => file.DropDownItems[0].PerformClick(), dialog =>
+                    {
+                        Ui.Find<ComboBox>(dialog, "cmbLanguage").SelectedIndex = 1;
+                        Ui.Find<Button>(dialog, "btnOk").PerformClick();
+                    });
+                    Assert.Equal("Fichier", file.Text);
+                    Assert.Equal("Quitter", file.DropDownItems[1].Text);
+                }
+                Assert.Equal("fr-FR", Options.GetSetting(WinStartSetting.CultureCode));
             }
-            Assert.Equal("fr-FR", Options.GetSetting(WinStartSetting.CultureCode));
-            Options.SetSetting(WinStartSetting.CultureCode, "en-GB");
+            finally
+            {
+                Options.SetSetting(WinStartSetting.CultureCode, "en-GB");
+            }
         }
 
         [Fact]
         public void LanguageSettingDefaultsToTheInstalledCultureAndKeepsWhatIsSaved()
         {
-            using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\WinStart\Settings"))
+            try
             {
-                key.DeleteValue("Language", false);
+                using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\WinStart\Settings"))
+                {
+                    key.DeleteValue("Language", false);
+                }
+                string installed = CultureInfo.InstalledUICulture.TwoLetterISOLanguageName;
+                string expected = installed == "fr" ? "fr-FR" : installed == "zh" ? "zh-CN" : "en-GB";
+                Assert.Equal(expected, Options.GetSetting(WinStartSetting.CultureCode));
+                Assert.Equal(expected, Thread.CurrentThread.CurrentUICulture.Name);
+
+                Options.SetSetting(WinStartSetting.CultureCode, "fr-FR");
+                Assert.Equal("fr-FR", Options.GetSetting(WinStartSetting.CultureCode));
+
+                // An unknown culture is refused with a message but still stored, as the code says.
+                var messages = Ui.Drive<Form>(() => Options.SetSetting(WinStartSetting.CultureCode, "xx-NOWHERE"), null);
+                Assert.Equal(new[] { "Failed to set language" }, messages);
+                Assert.Equal("xx-NOWHERE", Options.GetSetting(WinStartSetting.CultureCode));
             }
-            string installed = CultureInfo.InstalledUICulture.TwoLetterISOLanguageName;
-            string expected = installed == "fr" ? "fr-FR" : installed == "zh" ? "zh-CN" : "en-GB";
-            Assert.Equal(expected, Options.GetSetting(WinStartSetting.CultureCode));
-            Assert.Equal(expected, Thread.CurrentThread.CurrentUICulture.Name);
-
-            Options.SetSetting(WinStartSetting.CultureCode, "fr-FR");
-            Assert.Equal("fr-FR", Options.GetSetting(WinStartSetting.CultureCode));
-
-            // An unknown culture is refused with a message but still stored, as the code says.
-            var messages = Ui.Drive<Form>(() => Options.SetSetting(WinStartSetting.CultureCode, "xx-NOWHERE"), null);
-            Assert.Equal(new[] { "Failed to set language" }, messages);
-            Assert.Equal("xx-NOWHERE", Options.GetSetting(WinStartSetting.CultureCode));
-            Options.SetSetting(WinStartSetting.CultureCode, "en-GB");
+            finally
+            {
+                Options.SetSetting(WinStartSetting.CultureCode, "en-GB");
+            }
         }
 
         [Fact]
@@ -61,22 +71,27 @@ namespace WinStart.Tests
             System.Diagnostics.Process.Start("chmod", "+x " + viewer).WaitForExit();
             Environment.SetEnvironmentVariable("MONO_HELP_VIEWER", viewer);
 
-            Ui.WriteDatabase(WdbMaker.Program.MakeDatabase("plain"));
-            using (Form1 form = new Form1())
+            try
             {
-                foreach (var pair in new[] { new[] { "fr-FR", "winstart-fr.chm" }, new[] { "en-GB", "winstart-en.chm" }, new[] { "de-DE", "winstart-en.chm" } })
+                using (Form1 form = Ui.ShowMainWindow("plain"))
                 {
-                    File.Delete(log);
-                    Thread.CurrentThread.CurrentUICulture = new CultureInfo(pair[0]);
-                    Ui.Call(form, "helpTopicsToolStripMenuItem_Click", form, EventArgs.Empty);
-                    for (int i = 0; i < 50 && !File.Exists(log); i++)
+                    foreach (var pair in new[] { new[] { "fr-FR", "winstart-fr.chm" }, new[] { "en-GB", "winstart-en.chm" }, new[] { "de-DE", "winstart-en.chm" } })
                     {
-                        Thread.Sleep(100);
+                        File.Delete(log);
+                        Thread.CurrentThread.CurrentUICulture = new CultureInfo(pair[0]);
+                        Ui.Call(form, "helpTopicsToolStripMenuItem_Click", form, EventArgs.Empty);
+                        for (int i = 0; i < 50 && !File.Exists(log); i++)
+                        {
+                            Thread.Sleep(100);
+                        }
+                        Assert.EndsWith("help/" + pair[1], File.ReadAllText(log).Trim());
                     }
-                    Assert.EndsWith("help/" + pair[1], File.ReadAllText(log).Trim());
                 }
             }
-            Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-GB");
+            finally
+            {
+                Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-GB");
+            }
         }
 
         [Fact]

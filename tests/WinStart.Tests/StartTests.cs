@@ -11,8 +11,7 @@ namespace WinStart.Tests
         [Fact]
         public void PlainStartShowsTheDistributorsProductsAsMenuEntriesAndButtons()
         {
-            Ui.WriteDatabase(WdbMaker.Program.MakeDatabase("plain"));
-            using (Form1 form = new Form1())
+            using (Form1 form = Ui.ShowMainWindow("plain"))
             {
                 ToolStripMenuItem starters = (ToolStripMenuItem)form.MainMenuStrip.Items[1];
                 Assert.Equal(new[] { "MX Compact...", "MX Heavy Duty..." },

@@ -38,6 +38,19 @@ namespace WinStart.Tests
             }
         }
 
+        /// <summary>
+        /// Starts the main window as the program does, in English whatever language an earlier
+        /// run or test saved: shown, so that its Load closes the splash screen and its thread.
+        /// </summary>
+        public static Form1 ShowMainWindow(string variant)
+        {
+            WriteDatabase(WdbMaker.Program.MakeDatabase(variant));
+            Options.SetSetting(WinStartSetting.CultureCode, "en-GB");
+            Form1 form = new Form1();
+            form.Show();
+            return form;
+        }
+
         public static FileManager LoadFileManager(wsDataBase db)
         {
             WriteDatabase(db);
