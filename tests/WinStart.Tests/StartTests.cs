@@ -1,5 +1,9 @@
+using System;
 using System.Globalization;
+using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
+using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using WinStartLibrary;
 using Xunit;
@@ -29,6 +33,33 @@ namespace WinStart.Tests
             Ui.WriteDatabase(null);
             var messages = Ui.Drive<Form>(() => Assert.False(new FileManager().LoadDatabase()), null);
             Assert.Contains(messages, m => m.StartsWith("Application error! - the wdb file is missing."));
+        }
+
+        [Serializable]
+        public class NotADatabase
+        {
+            public static bool Made;
+
+            [OnDeserialized]
+            private void Deserialized(StreamingContext context)
+            {
+                Made = true;
+            }
+        }
+
+        [Fact]
+        public void AFileOfOtherTypesIsRefusedBeforeAnyOfThemIsMade()
+        {
+            Ui.WriteDatabase(null);
+            using (FileStream fs = File.Create(Path.Combine(Ui.ExeDir, "Other.wdb")))
+            {
+                new BinaryFormatter().Serialize(fs, new NotADatabase());
+            }
+            bool loaded = true;
+            var messages = Ui.Drive<Form>(() => loaded = new FileManager().LoadDatabase(), null);
+            Assert.False(loaded);
+            Assert.False(NotADatabase.Made);
+            Assert.Equal(new[] { "Database exception - unexpected type WinStart.Tests.StartTests+NotADatabase" }, messages);
         }
 
         [Fact]

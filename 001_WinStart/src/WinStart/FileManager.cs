@@ -10,6 +10,7 @@ using System.Drawing;
 
 using System.Globalization;
 using System.Resources;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using WinStartLibrary;
 
@@ -112,6 +113,7 @@ namespace WinStart
             {
                 FileStream fs = new FileStream(catalogFileName, FileMode.Open, FileAccess.Read,FileShare.None);
                 BinaryFormatter bf = new BinaryFormatter();
+                bf.Binder = new DatabaseBinder();
                 try
                 {
                     wsdb = bf.Deserialize(fs) as wsDataBase;
@@ -267,5 +269,22 @@ namespace WinStart
 
         #endregion
 
+        /// <summary>
+        /// Lets the database make only the types a database holds: the WinStartLibrary records
+        /// and the generic collections, cultures and drawing types that they are made of.
+        /// </summary>
+        private class DatabaseBinder : SerializationBinder
+        {
+            public override Type BindToType(string assemblyName, string typeName)
+            {
+                Type type = Type.GetType(typeName + ", " + assemblyName, true);
+                if (type.Assembly != typeof(wsDataBase).Assembly && type.Namespace != "System.Collections.Generic" &&
+                    type.Namespace != "System.Globalization" && type.Namespace != "System.Drawing")
+                {
+                    throw new SerializationException("unexpected type " + typeName);
+                }
+                return type;
+            }
+        }
     }
 }
