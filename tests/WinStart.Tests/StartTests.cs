@@ -69,6 +69,7 @@ namespace WinStart.Tests
             ProductRecord[] products = fm.LoadProducts();
             Assert.Equal(new[] { "MX Compact [1]", "MX Heavy Duty [2]" }, products.Select(p => p.ProductName).ToArray());
             Assert.Equal(new[] { "en-GB", "fr-FR" }, fm.GetLanguageCultureList().Select(c => c.Name).ToArray());
+            Assert.Same(fm.DistributorData, new ProductManager(products).DistributorData);
         }
 
         [Fact]

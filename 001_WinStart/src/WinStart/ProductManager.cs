@@ -8,7 +8,7 @@ namespace WinStart
     class ProductManager
     {
         ProductRecord[] ProductList;
-        FileManager ConfigFileMngr;
+        FileManager ConfigFileMngr = new FileManager();
 
 
 
