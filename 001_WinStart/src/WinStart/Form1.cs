@@ -26,6 +26,7 @@ namespace WinStart
         private string helpfile;
 
         private SplashScreen Splash;
+        private ManualResetEvent splashCreated = new ManualResetEvent(false);
         
         public Form1()
         {
@@ -61,9 +62,10 @@ namespace WinStart
                     Thread t = new Thread(ShowSplash);
                     t.IsBackground = true;
                     t.Start();
-                    // Gives the splash thread time to construct Splash; if it has not yet done so,
-                    // Splash stays null and the first status update is skipped.
+                    // Gives the splash thread time to construct Splash, and waits until it has, so
+                    // that every status update below reaches it.
                     Thread.Sleep(500);
+                    splashCreated.WaitOne();
 
                     if (Splash != null)
                     {
@@ -82,8 +84,6 @@ namespace WinStart
 					// Prevents second thread error
 					CheckForIllegalCrossThreadCalls = false;
 
-					// Unlike the guarded block above, this and the later Splash accesses assume
-					// the splash thread has created Splash by now.
 					Splash.StatusText = prodString + "...";
 					Splash.ProgressRate = 60;
 
@@ -175,9 +175,9 @@ namespace WinStart
             }
             else
             {
-                // Application.Exit does not stop construction; the form is still returned to the
-                // controller without its components being initialized.
-                Application.Exit();
+                // Exits the process at once: Application.Exit would not stop construction, and the
+                // form would be run without its components.
+                Environment.Exit(0);
             }
         }
 
@@ -247,9 +247,8 @@ namespace WinStart
 
             // Get the running location of the executable
             exePath = Assembly.GetExecutingAssembly().Location;
-            // Assumes the executable file is named ApplicationName + ".exe"; otherwise IndexOf
-            // returns -1 and Remove throws.
-            int len = exePath.IndexOf(FileManager.ApplicationName+".exe");
+            // The executable's file name is removed, whatever it is called.
+            int len = exePath.LastIndexOf(Path.GetFileName(exePath));
             exePath = exePath.Remove(len);
 
             // Add the help file path and name to it
@@ -264,7 +263,7 @@ namespace WinStart
                 foreach (string f in files)
                 {
                     // Does file contain selected culture name?
-                    if (f.Contains(culture.Name))
+                    if (Path.GetFileName(f).Contains(culture.Name))
                         chmFilePath = f;
                 }
 
@@ -273,7 +272,7 @@ namespace WinStart
                 {
                     foreach (string f in files)
                     {
-                        if (f.Contains(culture.TwoLetterISOLanguageName))
+                        if (Path.GetFileName(f).Contains(culture.TwoLetterISOLanguageName))
                             chmFilePath = f;
                     }
                 }
@@ -304,6 +303,7 @@ namespace WinStart
                 tAbout = new TransparentAboutDialog(dRec);
                 tAbout.TopMost = true;
                 tAbout.ShowDialog();
+                tAbout.Dispose();
             }
             else
             {
@@ -318,6 +318,7 @@ namespace WinStart
                 }
 
                 about.ShowDialog();
+                about.Dispose();
             }
         }
 
@@ -553,6 +554,7 @@ namespace WinStart
 
             CalcSelectDlg = new CalcSelectDialog(prodRecord, FileMngr.DistributorData);
             CalcSelectDlg.ShowDialog();
+            CalcSelectDlg.Dispose();
         }
 
         /// <summary>
@@ -562,6 +564,7 @@ namespace WinStart
         private void ShowSplash()
         {
             Splash = new SplashScreen(SplashImage);
+            splashCreated.Set();
             Splash.ShowDialog();
         }
 
@@ -589,6 +592,7 @@ namespace WinStart
                 // The language has changed so update the text in the main form
                 SetApplicationText();
             }
+            langDlg.Dispose();
         }
 
         // Init the application window text
