@@ -1,6 +1,8 @@
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Windows.Forms;
 using Xunit;
 
@@ -33,6 +35,35 @@ namespace WinStart.Tests
 
                 WizardWrites(dialog, "Langue=EN\r\nValidation=1\r\nMotorRatedCurrent=37,5\r\nMotorType=4-pole 18.5 kW\r\nRatedVoltage=480\r\n");
                 Assert.Contains("Selected motor: 4-pole 18.5 kW\n", (string)Ui.Call(dialog, "GetSelectModelCopyPrintText"));
+            });
+        }
+
+        [Fact]
+        public void SelectMotorStartsTheWizardAndItsAnswerIsTakenOnTheDialogsThread()
+        {
+            string folder = Path.Combine(Ui.ExeDir, "WizardMotor");
+            Directory.CreateDirectory(folder);
+            File.WriteAllText(Path.Combine(folder, "WizardMotor.exe"), "");
+            File.WriteAllText(Path.Combine(folder, "WizardMotor"), "#!/bin/sh\n");
+            Process.Start("chmod", "+x " + Path.Combine(folder, "WizardMotor")).WaitForExit();
+            File.WriteAllText(Path.Combine(folder, "Wizard.prm"), "Langue=EN\r\nValidation=0\r\n");
+            CalculatorTests.OpenCalculator("ls", "MX Compact...", dialog =>
+            {
+                TextBox flc = Ui.Find<TextBox>(dialog, "txtBxModelFLC");
+                int seenOn = 0;
+                flc.TextChanged += delegate { seenOn = Thread.CurrentThread.ManagedThreadId; };
+                dialog.Controls.OfType<TabControl>().First().SelectedIndex = 1;
+                Ui.Find<GroupBox>(dialog, "grpBxParameters").Controls.OfType<Button>().First(b => b.Text == "Select Motor...").PerformClick();
+
+                File.WriteAllText(Path.Combine(folder, "Wizard.prm"), "Validation=1\r\nMotorRatedCurrent=37,5\r\nMotorType=4-pole\r\n");
+                File.WriteAllText(Path.Combine(folder, "Validation.prm"), "1");
+                for (int i = 0; i < 100 && seenOn == 0; i++)
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(100);
+                }
+                Assert.Equal("37.5", flc.Text);
+                Assert.Equal(Thread.CurrentThread.ManagedThreadId, seenOn);
             });
         }
 

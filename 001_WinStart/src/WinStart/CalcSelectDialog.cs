@@ -776,6 +776,8 @@ namespace WinStart
                 watcher.NotifyFilter = NotifyFilters.LastWrite;
                 // Add event handlers.
                 watcher.Changed += new FileSystemEventHandler(WizardPrmChanged);
+                // The events are raised on the dialog's thread, which the handler's controls need.
+                watcher.SynchronizingObject = this;
                 //Add a filter so only the prm file change send the event
                 watcher.Filter = "Validation.prm";
                 // Begin watching.
@@ -3508,6 +3510,7 @@ namespace WinStart
             if (watcher != null)
             {
                 watcher.Changed -= new FileSystemEventHandler(WizardPrmChanged);
+                watcher.Dispose();
             }  
             watcher = null;
         }
