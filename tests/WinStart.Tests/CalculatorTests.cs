@@ -1,6 +1,9 @@
 using System.Collections.Generic;
 using System.Drawing;
+using System.Drawing.Printing;
+using System.Globalization;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using StarterCalculations;
 using WinStartLibrary;
@@ -10,11 +13,18 @@ namespace WinStart.Tests
 {
     public class CalculatorTests
     {
-        /// <summary>Opens Starters > product in the main window, as a user does.</summary>
-        internal static List<string> OpenCalculator(string variant, string product, System.Action<CalcSelectDialog> inDialog)
+        /// <summary>
+        /// Opens Starters > product in the main window, as a user does; strings, when given, is
+        /// the language the dialog then shows.
+        /// </summary>
+        internal static List<string> OpenCalculator(string variant, string product, System.Action<CalcSelectDialog> inDialog, string strings = null)
         {
             using (Form1 form = Ui.ShowMainWindow(variant))
             {
+                if (strings != null)
+                {
+                    FileManager.SetUICulture(new CultureInfo(strings));
+                }
                 ToolStripMenuItem starters = (ToolStripMenuItem)form.MainMenuStrip.Items[1];
                 ToolStripItem item = starters.DropDownItems.Cast<ToolStripItem>().First(i => i.Text == product);
                 return Ui.Drive<CalcSelectDialog>(() => item.PerformClick(), inDialog);
@@ -93,9 +103,84 @@ namespace WinStart.Tests
                 Enter(dialog, "txtBxStartsPerHr", "60");
                 Enter(dialog, "txtBxStartTime", "60");
                 Assert.Equal("59", Text(dialog, "txtBxStartsPerHr"));
+                // The rest time comes from the reduced starts, as if 59 had been typed.
+                string reduced = Text(dialog, "lblInlineFLCResult");
+                Enter(dialog, "txtBxStartsPerHr", "58");
+                Enter(dialog, "txtBxStartsPerHr", "59");
+                Assert.Equal(reduced, Text(dialog, "lblInlineFLCResult"));
             });
             Assert.Equal(new[] { "Invalid parameters: the starts and stops fill the hour.\nThe starts per hour have been reduced." },
                          messages.Select(m => m.Replace("\r", "")).ToArray());
+        }
+
+        [Fact]
+        public void EmptiedBoxesAreRefusedWhenLeftAndTheirLastValueReturns()
+        {
+            var messages = OpenCalculator("plain", "MX Compact...", dialog =>
+            {
+                // Tab page, box, the box focus moves to, the box's last value.
+                foreach (string[] boxes in new[] { new[] { "0", "txtBxAmbTemp", "txtBxAltitude", "40" }, new[] { "0", "txtBxAltitude", "txtBxStartsPerHr", "1000" },
+                                                   new[] { "1", "txtBxModelAltitude", "txtBxModelAmbientTemp", "1000" }, new[] { "1", "txtBxModelStartsPerHr", "txtBxModelStartCrrnt", "10" } })
+                {
+                    dialog.Controls.OfType<TabControl>().First().SelectedIndex = int.Parse(boxes[0]);
+                    TextBox box = Ui.Find<TextBox>(dialog, boxes[1]);
+                    box.Focus();
+                    box.Text = "";
+                    Ui.Find<TextBox>(dialog, boxes[2]).Focus();
+                    Assert.Equal(boxes[3], box.Text);
+                }
+                Assert.Equal("23.0", Text(dialog, "lblInlineFLCResult"));
+            });
+            Assert.Equal(new[] { "Please enter a whole number from 0 to 60.", "Please enter a whole number from 0 to 5000.",
+                                 "Please enter a whole number from 0 to 5000.", "Please enter a whole number from 1 to 60." }, messages);
+        }
+
+        [Fact]
+        public void SelectModelTabWorksInFrenchAndWhereTheCultureWritesADecimalComma()
+        {
+            CultureInfo culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
+            {
+                OpenCalculator("plain", "MX Compact...", dialog =>
+                {
+                    dialog.Controls.OfType<TabControl>().First().SelectedIndex = 1;
+                    Enter(dialog, "txtBxModelFLC", "100.0");
+                    Assert.Equal("MXC-0105N", Text(dialog, "lblModelResult"));
+                    Assert.Equal("100,4", Text(dialog, "txtPowerDissipatedSetFLC"));
+                    Ui.Find<Button>(dialog, "btnCalculatePDSetFLC").PerformClick();
+                    Assert.Equal("100,4", Text(dialog, "txtPowerDissipatedSetFLC"));
+
+                    Enter(dialog, "txtBxModelFLC", "150.0");
+                    Assert.Equal("Aucun modèle adapté disponible !", Text(dialog, "lblModelResult"));
+                    Assert.Equal("------", Text(dialog, "txtPowerDissipatedSetFLC"));
+                }, "fr-FR");
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
+        [Fact]
+        public void PrintingGoesOnToMorePagesUntilEveryLineIsPrinted()
+        {
+            PrintManager printer = new PrintManager();
+            printer.PrintText = string.Join("\n", Enumerable.Range(1, 100).Select(i => "line " + i));
+            int pages = 0;
+            using (Bitmap paper = new Bitmap(850, 1100))
+            using (Graphics graphics = Graphics.FromImage(paper))
+            {
+                PrintPageEventArgs page;
+                do
+                {
+                    page = new PrintPageEventArgs(graphics, new Rectangle(100, 100, 650, 900), new Rectangle(0, 0, 850, 1100), null);
+                    printer.PrintHandler(printer, page);
+                    pages++;
+                }
+                while (page.HasMorePages && pages < 10);
+            }
+            Assert.Equal(2, pages);
         }
 
         static ModelFinder Finder(ProductRecord product, double flc, bool bypassed, bool sixWire)

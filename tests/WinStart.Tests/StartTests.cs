@@ -77,6 +77,7 @@ namespace WinStart.Tests
         {
             wsDataBase db = WdbMaker.Program.MakeDatabase("sample");
             db.Distributor.ApplicationName = "SoftPro";
+            db.Distributor.LanguageStrings["fr-FR"].Remove("dlg_no_model");
             Ui.LoadFileManager(db);
             FileManager.SetUICulture(new CultureInfo("fr-FR"));
             Assert.Equal("À propos de SoftPro...", FileManager.GetString("dlg_about"));

@@ -190,6 +190,7 @@ namespace WinStart
             this.product = selectedProduct;
             this.distributor = activeDistributor;
             selectModelApplicationName = null;
+            maxFLCApplicationName = null;
             this.powerResult = 0.0;
 
             //initialize dropdown menu in max FLC tab
@@ -1540,6 +1541,31 @@ namespace WinStart
             double adjustRatio = selectedModel.adjust_ratio;
             double startRatio = startCurrent / 100.0;
             bool validStartFreqVal = false;
+            // If the starts plus stops fill or exceed the hour, there is no rest time left and the
+            // starts per hour must be reduced.
+            if (startsPerHour * (startTime + stopTime) >= maximumDutyCycle)
+            {
+                validStartFreqVal = true;
+            }
+            // This also flags cases where less than one second of rest per start remains. For
+            // example, 100 starts of 35 s leave 100 s, which is not more than 100.
+            if (maximumDutyCycle - ((startTime + stopTime) * startsPerHour) <= startsPerHour)
+            {
+                validStartFreqVal = true;
+            }
+            // The corrected starts per hour is used for the calculation, the rest time included.
+            if (validStartFreqVal)
+            {
+                WinStartMessage.ShowWarning(FileManager.GetString("dlg_invalid_params") + Environment.NewLine + FileManager.GetString("dlg_starts_perhour_change"));
+                // The starts per hour is reduced to what fits in the hour, minus one for margin.
+                // For example, a 10 s start and a 5 s stop give 3600 / 15 = 240, so 239 is written
+                // back.
+                startsPerHour = (int)(maximumDutyCycle / (startTime + stopTime));
+                int tempStartTime = (int)(startTime + stopTime);
+                startsPerHour = startsPerHour - 1;
+                int startsPerHourValue = startsPerHour;
+                txtBxStartsPerHr.Text = startsPerHourValue.ToString();
+            }
             double timeBetweenEvents = 0.0;
             // With a non-zero stop time, the free time in the hour is split between two events per
             // start. For example, 10 starts, a 10 s start and a 5 s stop give (3600 - 150) / 20 =
@@ -1553,32 +1579,6 @@ namespace WinStart
                 // Without a stop, each start is followed by one rest period. For example, 10
                 // starts of 10 s give (3600 - 100) / 10 = 350 s.
                 timeBetweenEvents = (maximumDutyCycle - startsPerHour * startTime) / startsPerHour;
-            }
-            // If the starts plus stops fill or exceed the hour, there is no rest time left and the
-            // starts per hour must be reduced.
-            if (startsPerHour * (startTime + stopTime) >= maximumDutyCycle)
-            {
-                validStartFreqVal = true;
-            }
-            // This also flags cases where less than one second of rest per start remains. For
-            // example, 100 starts of 35 s leave 100 s, which is not more than 100.
-            if (maximumDutyCycle - ((startTime + stopTime) * startsPerHour) <= startsPerHour)
-            {
-                validStartFreqVal = true;
-            }
-            // The corrected starts per hour is used for the calculation, but timeBetweenEvents was
-            // already computed from the old value above.
-            if (validStartFreqVal)
-            {
-                WinStartMessage.ShowWarning(FileManager.GetString("dlg_invalid_params") + Environment.NewLine + FileManager.GetString("dlg_starts_perhour_change"));
-                // The starts per hour is reduced to what fits in the hour, minus one for margin.
-                // For example, a 10 s start and a 5 s stop give 3600 / 15 = 240, so 239 is written
-                // back.
-                startsPerHour = (int)(maximumDutyCycle / (startTime + stopTime));
-                int tempStartTime = (int)(startTime + stopTime);
-                startsPerHour = startsPerHour - 1;
-                int startsPerHourValue = startsPerHour;
-                txtBxStartsPerHr.Text = startsPerHourValue.ToString();
             }
             flcCalculator.StartFrequency = Convert.ToDouble(startsPerHour);
             flcCalculator.AmbientTemp = ambientTemp;
@@ -2133,7 +2133,7 @@ namespace WinStart
             resources.ApplyResources(this.txtBxAltitude, "txtBxAltitude");
             this.txtBxAltitude.Name = "txtBxAltitude";
             this.txtBxAltitude.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBox_KeyDownValidation);
-            this.txtBxAltitude.Leave += new System.EventHandler(this.txtBxAltitude_Leave);
+            this.txtBxAltitude.Validated += new System.EventHandler(this.txtBxAltitude_Leave);
             this.txtBxAltitude.Validating += new System.ComponentModel.CancelEventHandler(this.txtBxAltitude_Validating);
             // 
             // txtBxStartCurrent
@@ -2162,7 +2162,7 @@ namespace WinStart
             this.txtBxAmbTemp.Name = "txtBxAmbTemp";
             this.txtBxAmbTemp.TextChanged += new System.EventHandler(this.txtBxAmbTemp_TextChanged);
             this.txtBxAmbTemp.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBox_KeyDownValidation);
-            this.txtBxAmbTemp.Leave += new System.EventHandler(this.txtBxAmbTemp_Leave);
+            this.txtBxAmbTemp.Validated += new System.EventHandler(this.txtBxAmbTemp_Leave);
             this.txtBxAmbTemp.Validating += new System.ComponentModel.CancelEventHandler(this.txtBxAmbTemp_Validating);
             // 
             // txtBxStopTime
@@ -2447,7 +2447,7 @@ namespace WinStart
             resources.ApplyResources(this.txtBxModelAltitude, "txtBxModelAltitude");
             this.txtBxModelAltitude.Name = "txtBxModelAltitude";
             this.txtBxModelAltitude.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBox_KeyDownValidation);
-            this.txtBxModelAltitude.Leave += new System.EventHandler(this.txtBxModelAltitude_Leave);
+            this.txtBxModelAltitude.Validated += new System.EventHandler(this.txtBxModelAltitude_Leave);
             this.txtBxModelAltitude.Validating += new System.ComponentModel.CancelEventHandler(this.txtBxModelAltitude_Validating);
             // 
             // lblModelStartCrrnt
@@ -2461,7 +2461,7 @@ namespace WinStart
             resources.ApplyResources(this.txtBxModelStartCrrnt, "txtBxModelStartCrrnt");
             this.txtBxModelStartCrrnt.Name = "txtBxModelStartCrrnt";
             this.txtBxModelStartCrrnt.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBox_KeyDownValidation);
-            this.txtBxModelStartCrrnt.Leave += new System.EventHandler(this.txtBxModelStartCrrnt_Leave);
+            this.txtBxModelStartCrrnt.Validated += new System.EventHandler(this.txtBxModelStartCrrnt_Leave);
             this.txtBxModelStartCrrnt.Validating += new System.ComponentModel.CancelEventHandler(this.txtBxModelStrtCrrnt_Validating);
             // 
             // lblAmbientTemp
@@ -2490,7 +2490,7 @@ namespace WinStart
             this.txtBxModelStopTime.Name = "txtBxModelStopTime";
             this.txtBxModelStopTime.TextChanged += new System.EventHandler(this.txtBxModelStopTime_TextChanged);
             this.txtBxModelStopTime.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBox_KeyDownValidation);
-            this.txtBxModelStopTime.Leave += new System.EventHandler(this.txtBxModelStopTime_Leave);
+            this.txtBxModelStopTime.Validated += new System.EventHandler(this.txtBxModelStopTime_Leave);
             this.txtBxModelStopTime.Validating += new System.ComponentModel.CancelEventHandler(this.txtBxModelStopTime_Validating);
             // 
             // lblModelStartTime
@@ -2504,7 +2504,7 @@ namespace WinStart
             resources.ApplyResources(this.txtBxModelStartTime, "txtBxModelStartTime");
             this.txtBxModelStartTime.Name = "txtBxModelStartTime";
             this.txtBxModelStartTime.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBox_KeyDownValidation);
-            this.txtBxModelStartTime.Leave += new System.EventHandler(this.txtBxModelStartTime_Leave);
+            this.txtBxModelStartTime.Validated += new System.EventHandler(this.txtBxModelStartTime_Leave);
             this.txtBxModelStartTime.Validating += new System.ComponentModel.CancelEventHandler(this.txtBxModelStartTime_Validating);
             // 
             // lblModelStartsPerHr
@@ -2518,7 +2518,7 @@ namespace WinStart
             resources.ApplyResources(this.txtBxModelStartsPerHr, "txtBxModelStartsPerHr");
             this.txtBxModelStartsPerHr.Name = "txtBxModelStartsPerHr";
             this.txtBxModelStartsPerHr.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBox_KeyDownValidation);
-            this.txtBxModelStartsPerHr.Leave += new System.EventHandler(this.txtBxModelStrtsPerHr_Leave);
+            this.txtBxModelStartsPerHr.Validated += new System.EventHandler(this.txtBxModelStrtsPerHr_Leave);
             this.txtBxModelStartsPerHr.Validating += new System.ComponentModel.CancelEventHandler(this.txtBxModelStrtsPerHr_Validating);
             // 
             // lblAmps3
@@ -2532,7 +2532,7 @@ namespace WinStart
             resources.ApplyResources(this.txtBxModelFLC, "txtBxModelFLC");
             this.txtBxModelFLC.Name = "txtBxModelFLC";
             this.txtBxModelFLC.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBox_KeyDownValidation);
-            this.txtBxModelFLC.Leave += new System.EventHandler(this.txtBxModelFLC_Leave);
+            this.txtBxModelFLC.Validated += new System.EventHandler(this.txtBxModelFLC_Leave);
             this.txtBxModelFLC.Validating += new System.ComponentModel.CancelEventHandler(this.txtBxModelFLC_Validating);
             // 
             // lblMotorFLC
@@ -3799,14 +3799,13 @@ namespace WinStart
         {
             bool yes = true;
             ModelRecord selectedModel = null;
-            if (lblModelResult.Text == "No suitable model available!")
+            if (lblModelResult.Text == FileManager.GetString("dlg_no_model"))
             {
                 cmbSelectModelName.SelectedIndex = 0;
             }
             else
             {
-                // The recommended model is looked up by name in the model list. If there is no
-                // match, IndexOf returns -1 and the ModelList index below throws.
+                // The recommended model is looked up by name in the model list.
                 cmbSelectModelName.SelectedIndex = cmbSelectModelName.Items.IndexOf(lblModelResult.Text);
             }
             selectedModel = product.ModelList[cmbSelectModelName.SelectedIndex];
@@ -3828,9 +3827,9 @@ namespace WinStart
             double altitude = double.Parse(txtBxModelAltitude.Text);
             flcCalculator.Altitude = altitude;
             double stopTime;
-            // This parses with the current culture, unlike FindModel, which uses
-            // GetDecimalSeparator.
-            double modelFLC = double.Parse(this.txtBxModelFLC.Text);
+            NumberFormatInfo nfi = new NumberFormatInfo();
+            nfi.NumberDecimalSeparator = WinStart.CalcSelectDialog.GetDecimalSeparator();
+            double modelFLC = double.Parse(this.txtBxModelFLC.Text, nfi);
             if (txtBxModelStopTime.Enabled == true)
             {
                 stopTime = Convert.ToDouble(txtBxModelStopTime.Text);
@@ -3894,14 +3893,14 @@ namespace WinStart
                                                                  selectedModel.rthch, selectedModel.cthch, selectedModel.rthha, selectedModel.cthha,
                                                                  selectedModel.vto, selectedModel.rt, selectedModel.tj, selectedModel.adjust_ratio,
                                                                  selectedModel.dtlimit, selectedModel.dtjmax, 0.0, 0.0,
-                                                                  modelFLC, true, lblModelResult.Text,
+                                                                  modelFLC, true, selectedModel.ModelName,
                                                                  selectedModel.max_allowed_flc_from_limits, Convert.ToInt32(this.txtBxModelStartsPerHr.Text), inContactor,
                                                                  starterList);
             double watts = flcCalculator.PowerResultSelectModel;
             this.txtPowerDissipatedSetFLC.Text = watts.ToString("F1");
 
             // When no model was found, a placeholder replaces the computed power.
-            if (lblModelResult.Text == "No suitable model available!")
+            if (lblModelResult.Text == FileManager.GetString("dlg_no_model"))
             {
                 this.txtPowerDissipatedSetFLC.Text = "------";
             }
@@ -3948,7 +3947,9 @@ namespace WinStart
             double altitude = double.Parse(txtBxModelAltitude.Text);
             flcCalculator.Altitude = altitude;
             double stopTime;
-            double modelFLC = double.Parse(this.txtBxModelFLC.Text);
+            NumberFormatInfo nfi = new NumberFormatInfo();
+            nfi.NumberDecimalSeparator = WinStart.CalcSelectDialog.GetDecimalSeparator();
+            double modelFLC = double.Parse(this.txtBxModelFLC.Text, nfi);
             if (txtBxModelStopTime.Enabled == true)
             {
                 stopTime = Convert.ToDouble(txtBxModelStopTime.Text);
@@ -4013,11 +4014,11 @@ namespace WinStart
                                                                  selectedModel.rthch, selectedModel.cthch, selectedModel.rthha, selectedModel.cthha,
                                                                  selectedModel.vto, selectedModel.rt, selectedModel.tj, selectedModel.adjust_ratio,
                                                                  selectedModel.dtlimit, selectedModel.dtjmax,  0.0, 0.0,
-                                                                 modelFLC, true, lblModelResult.Text,
+                                                                 modelFLC, true, selectedModel.ModelName,
                                                                  selectedModel.max_allowed_flc_from_limits, Convert.ToInt32(this.txtBxModelStartsPerHr.Text), inContactor,
                                                                  starterList);
             
-            if (lblModelResult.Text == "No suitable model available!")
+            if (lblModelResult.Text == FileManager.GetString("dlg_no_model"))
             {
                 this.txtPowerDissipatedSetFLC.Text = "------";
             }

@@ -100,6 +100,14 @@ namespace WinStart
                 count += 1;
             }
 
+            // The lines left over go on the next page.
+            if (line != null)
+            {
+                PrintText = rdr.ReadToEnd();
+                ev.HasMorePages = PrintText.Length > 0;
+            }
+            printFont.Dispose();
+            tabs.Dispose();
 
         }
 
