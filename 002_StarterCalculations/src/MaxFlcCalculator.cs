@@ -296,7 +296,7 @@ namespace StarterCalculations
                     last_hsStopTemp = hsStopTemp;
                     hsStopTemp = CalcHsStopTemp(altRthha, mass);
 
-                    finalIterationCount = (int)hsRunTemp;
+                    finalIterationCount++;
 
                     if (initialFLC > 0)
                     {

@@ -215,12 +215,12 @@ namespace WinStart
 		{
             string s = linkLblWeb.Text;
 
-            if (!s.StartsWith("http://"))
+            if (!s.StartsWith("http://") && !s.StartsWith("https://"))
 			{
 				s = "http://" + s;
 			}
 			
-			if (s.StartsWith("http://"))
+			if (s.StartsWith("http://") || s.StartsWith("https://"))
 			{
                 System.Diagnostics.Process.Start(s);
 			}

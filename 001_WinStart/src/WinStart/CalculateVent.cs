@@ -71,6 +71,7 @@ namespace WinStart
                 this.CalcVentilation();
             }
             this.VentDlg.ShowDialog();
+            this.VentDlg.Dispose();
         }
 
         /// <summary>
