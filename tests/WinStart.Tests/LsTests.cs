@@ -47,6 +47,9 @@ namespace WinStart.Tests
             File.WriteAllText(Path.Combine(folder, "WizardMotor"), "#!/bin/sh\n");
             Process.Start("chmod", "+x " + Path.Combine(folder, "WizardMotor")).WaitForExit();
             File.WriteAllText(Path.Combine(folder, "Wizard.prm"), "Langue=EN\r\nValidation=0\r\n");
+            // Installed beside the wizard, so that its answer is a change of this file.
+            File.WriteAllText(Path.Combine(folder, "Validation.prm"), "");
+            File.SetLastWriteTime(Path.Combine(folder, "Validation.prm"), System.DateTime.Now.AddMinutes(-1));
             CalculatorTests.OpenCalculator("ls", "MX Compact...", dialog =>
             {
                 TextBox flc = Ui.Find<TextBox>(dialog, "txtBxModelFLC");
