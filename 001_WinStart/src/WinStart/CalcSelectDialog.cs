@@ -4038,8 +4038,8 @@ namespace WinStart
             this.txtBxModelStartsPerHr.Text = this.txtBxStartsPerHr.Text;
         }
         /// <summary>
-        /// Leaving a select model box refreshes the power figure and copies the value to the
-        /// matching max FLC box, so both tabs share the inputs.
+        /// A select model box, once validated on leaving, refreshes the power figure and copies
+        /// its value to the matching max FLC box, so both tabs share the inputs.
         /// </summary>
         private void txtBxModelStrtsPerHr_Leave(object sender, EventArgs e)
         {
