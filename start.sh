@@ -6,7 +6,7 @@ set -e
 cd "$(dirname "$0")"
 root=$PWD
 dotnet build WinStart.slnx -nologo -v q
-out=001_WinStart/bin/Debug/net48
+out=WinStart/bin/Debug/net48
 rm -f $out/*.wdb
 mono stubs/WdbMaker/bin/Debug/net48/WdbMaker.exe $out/Sample.wdb "${1:-sample}"
 # The maker's motor wizard, started as WizardMotor from the WizardMotor folder.
