@@ -226,22 +226,22 @@ namespace StarterCalculations
             full_load_I = initialFLC;
 
             double heating1 = CalcHeating(0, 15, 0.43, 800, 1260, 1);
-            double cooling1 = CalsCooling(585, 0.43, 800, heating1);
+            double cooling1 = CalcCooling(585, 0.43, 800, heating1);
 
             double heating2 = CalcHeating(0, 15, 0.021, 300, 1260, 1);
-            double cooling2 = CalsCooling(585, 0.021, 300, heating2);
+            double cooling2 = CalcCooling(585, 0.021, 300, heating2);
 
             double heating3 = CalcHeating(0, 15, 0.039, 3, 1260, 1);
-            double cooling3 = CalsCooling(585, 0.039, 3, heating3);
+            double cooling3 = CalcCooling(585, 0.039, 3, heating3);
 
             double heating1b = CalcHeating(cooling1, 15, 0.43, 800, 1260, 1);
-            double cooling1b = CalsCooling(585, 0.43, 800, heating1b);
+            double cooling1b = CalcCooling(585, 0.43, 800, heating1b);
 
             double heating2b = CalcHeating(cooling2, 15, 0.021, 300, 1260, 1);
-            double cooling2b = CalsCooling(585, 0.021, 300, heating2b);
+            double cooling2b = CalcCooling(585, 0.021, 300, heating2b);
 
             double heating3b = CalcHeating(cooling3, 15, 0.039, 3, 1260, 1);
-            double cooling3b = CalsCooling(585, 0.039, 3, heating3b);
+            double cooling3b = CalcCooling(585, 0.039, 3, heating3b);
 
             double counter;
 
@@ -389,9 +389,9 @@ namespace StarterCalculations
             double cl = 0;
             double ll = 0;
 
-            double[] hsStopArray = new double[10];
-            double twelveNumberSet_Min = 0;
-            double twelveNumberSet_Max = 0;
+            double[] hsStartArray = new double[10];
+            double tenNumberSet_Min = 0;
+            double tenNumberSet_Max = 0;
             int index = 0;
 
             int selectedModelNumber = 0;
@@ -409,26 +409,26 @@ namespace StarterCalculations
                 // If the list is empty, the index stays 0 and the offset is 35.
                 foreach (string theModel in modelList1)
                 {
-                    string[] arrayList = modelList1.ToArray();
+                    string[] modelArray = modelList1.ToArray();
 
-                    modelListIndex = Array.IndexOf(arrayList, modelName);
+                    modelListIndex = Array.IndexOf(modelArray, modelName);
                 }
-                int werlistIndex = 0;
+                int modelGroupOffset = 0;
                 if ((modelListIndex >= 0) & (modelListIndex <= 2))
                 {
-                    werlistIndex = 35;
+                    modelGroupOffset = 35;
                 }
                 else if ((modelListIndex >= 3) & (modelListIndex <= 7))
                 {
-                    werlistIndex = 50;
+                    modelGroupOffset = 50;
                 }
                 else if ((modelListIndex >= 8) & (modelListIndex <= 11))
                 {
-                    werlistIndex = 120;
+                    modelGroupOffset = 120;
                 }
                 else if ((modelListIndex >= 12) & (modelListIndex <= 16))
                 {
-                    werlistIndex = 140;
+                    modelGroupOffset = 140;
                 }
 
                 // Duty-weighted conduction loss: the start and stop powers are weighted by the
@@ -442,7 +442,7 @@ namespace StarterCalculations
                 double tempConvert1 = (start_duration * StartPerHour / 3600) * tempPj1;
                 double tempConvert2 = (stop_duration * StartPerHour / 3600) * tempPj2;
                 double PowerLimit = tempConvert1 + tempConvert2;
-                double FullPowerLimit = (3 * PowerLimit) + werlistIndex;
+                double FullPowerLimit = (3 * PowerLimit) + modelGroupOffset;
                 full_load_powerRG = FullPowerLimit;
             }
             else
@@ -453,25 +453,25 @@ namespace StarterCalculations
                 int modelListIndex = 0;
                 foreach (string theModel in modelList1)
                 {
-                    string[] arrayList =  modelList1.ToArray();
-                    modelListIndex = Array.IndexOf(arrayList, modelName);
+                    string[] modelArray =  modelList1.ToArray();
+                    modelListIndex = Array.IndexOf(modelArray, modelName);
                 }
-                int werlistIndex = 0;
+                int modelGroupOffset = 0;
                 if ((modelListIndex >= 0) & (modelListIndex <= 2))
                 {
-                    werlistIndex = 35;
+                    modelGroupOffset = 35;
                 }
                 else if ((modelListIndex >= 3) & (modelListIndex <= 7))
                 {
-                    werlistIndex = 50;
+                    modelGroupOffset = 50;
                 }
                 else if ((modelListIndex >= 8) & (modelListIndex <= 11))
                 {
-                    werlistIndex = 120;
+                    modelGroupOffset = 120;
                 }
                 else if ((modelListIndex >= 12) & (modelListIndex <= 16))
                 {
-                    werlistIndex = 140;
+                    modelGroupOffset = 140;
                 }
 
                 double MaxAllowedAmp1 = scale_factor * max_current;
@@ -481,7 +481,7 @@ namespace StarterCalculations
                 double tempConvert1 = (start_duration * StartPerHour / 3600) * tempPj1;
                 double tempConvert2 = (stop_duration * StartPerHour / 3600) * tempPj2;
                 double PowerLimit = tempConvert1 + tempConvert2;
-                double FullPowerLimit = (3 * PowerLimit) + werlistIndex;
+                double FullPowerLimit = (3 * PowerLimit) + modelGroupOffset;
                 full_load_power_selectModelRG = FullPowerLimit;
             }
 
@@ -518,45 +518,45 @@ namespace StarterCalculations
                     // time_between_starts.
                     if (stop_duration != 0)
                     {
-                        cooling1 = CalsCooling(time_between_starts, altRthha, cha, heating1_start);
+                        cooling1 = CalcCooling(time_between_starts, altRthha, cha, heating1_start);
                         double StopCurrent = CalcStopCurrent(vto, form_factor, rt, full_load_power, scale_factor, scale_factor_stop);
                         double StopPower = CalcStopPower(vto, form_factor, StopCurrent, rt);
                         heating1_stop = CalcHeating(cooling1, stop_duration, altRthha, cha, StopPower, 1);
-                        cooling1 = CalsCooling(time_between_starts, altRthha, cha, heating1_stop);
+                        cooling1 = CalcCooling(time_between_starts, altRthha, cha, heating1_stop);
                     }
                     else
                     {
-                        cooling1 = CalsCooling(time_between_starts, altRthha, cha, heating1_start);
+                        cooling1 = CalcCooling(time_between_starts, altRthha, cha, heating1_start);
                     }
 
                     heating2_start = CalcHeating(cooling2, start_duration, rch, cch, full_load_power, 1);
 
                     if (stop_duration != 0)
                     {
-                        cooling2 = CalsCooling(time_between_starts, rch, cch, heating2_start);
+                        cooling2 = CalcCooling(time_between_starts, rch, cch, heating2_start);
                         double StopCurrent = CalcStopCurrent(vto, form_factor, rt, full_load_power, scale_factor, scale_factor_stop);
                         double StopPower = CalcStopPower(vto, form_factor, StopCurrent, rt);
                         heating2_stop = CalcHeating(cooling2, stop_duration, rch, cch, StopPower, 1);
-                        cooling2 = CalsCooling(time_between_starts, rch, cch, heating2_stop);
+                        cooling2 = CalcCooling(time_between_starts, rch, cch, heating2_stop);
                     }
                     else
                     {
-                        cooling2 = CalsCooling(time_between_starts, rch, cch, heating2_start);
+                        cooling2 = CalcCooling(time_between_starts, rch, cch, heating2_start);
                     }
 
                     heating3_start = CalcHeating(cooling3, start_duration, rjc, cjc, full_load_power, 1);
 
                     if (stop_duration != 0)
                     {
-                        cooling3 = CalsCooling(time_between_starts, rjc, cjc, heating3_start);
+                        cooling3 = CalcCooling(time_between_starts, rjc, cjc, heating3_start);
                         double StopCurrent = CalcStopCurrent(vto, form_factor, rt, full_load_power, scale_factor, scale_factor_stop);
                         double StopPower = CalcStopPower(vto, form_factor, StopCurrent, rt);
                         heating3_stop = CalcHeating(cooling3, stop_duration, rjc, cjc, StopPower, 1);
-                        cooling3 = CalsCooling(time_between_starts, rjc, cjc, heating3_stop);
+                        cooling3 = CalcCooling(time_between_starts, rjc, cjc, heating3_stop);
                     }
                     else
                     {
-                        cooling3 = CalsCooling(time_between_starts, rjc, cjc, heating3_start);
+                        cooling3 = CalcCooling(time_between_starts, rjc, cjc, heating3_start);
                     }
 
                     // The stage rises are summed over ambient to give the start-end temperature.
@@ -571,7 +571,7 @@ namespace StarterCalculations
                     // I will use only 10 number, for min and max checker
                     // do a while loop untill reach 10 number then put 10 in a array , check the shortest and largest numbers between them 
 
-                    hsStopArray[index] = hsStartTemp;
+                    hsStartArray[index] = hsStartTemp;
                     // Every 10 samples the spread is measured and the buffer is cleared. Until the
                     // first window is filled, both min and max stay 0, which keeps the loop
                     // running.
@@ -579,20 +579,20 @@ namespace StarterCalculations
 
                     if (index == 10)
                     {
-                        twelveNumberSet_Min = hsStopArray.Min();
-                        twelveNumberSet_Max = hsStopArray.Max();
+                        tenNumberSet_Min = hsStartArray.Min();
+                        tenNumberSet_Max = hsStartArray.Max();
                         index = 0;
 
-                        Array.Clear(hsStopArray, 0, 10);
+                        Array.Clear(hsStartArray, 0, 10);
                     }
 
-                } while (!(twelveNumberSet_Max != 0 && twelveNumberSet_Min != 0) || (twelveNumberSet_Max - twelveNumberSet_Min > dtlimit));
+                } while (!(tenNumberSet_Max != 0 && tenNumberSet_Min != 0) || (tenNumberSet_Max - tenNumberSet_Min > dtlimit));
 
 
                 if ((hsIterCounter += 1) > 9000000)
                     break;
 
-            } while (twelveNumberSet_Max > (tj + 0.01) || twelveNumberSet_Max < (tj - 0.01));
+            } while (tenNumberSet_Max > (tj + 0.01) || tenNumberSet_Max < (tj - 0.01));
 
             // Model numbers above 276 double the power before conversion to current.
             selectedModelNumber = convertModelNameToModelNumber(modelName);
@@ -722,7 +722,7 @@ namespace StarterCalculations
             return result;
         }
 
-        private double CalsCooling(double timeBetweenStarts, double rxx, double cxx, double fromHeating)
+        private double CalcCooling(double timeBetweenStarts, double rxx, double cxx, double fromHeating)
         {
             // The rise decays exponentially. When the time equals rxx·cxx, the factor is about
             // 0.368.

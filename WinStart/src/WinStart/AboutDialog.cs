@@ -66,7 +66,7 @@ namespace WinStart
             {
                 try
                 {
-                    DisposeContends();
+                    DisposeComponents();
                 }
                 finally
                 {
@@ -79,7 +79,7 @@ namespace WinStart
             }
         }
 
-        private void DisposeContends()
+        private void DisposeComponents()
         {
 
             if (components != null)

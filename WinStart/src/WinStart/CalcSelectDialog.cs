@@ -34,7 +34,7 @@ namespace WinStart
     public class CalcSelectDialog : Form
     {
         #region fields
-        private Keys kr;
+        private Keys validateKey;
 
         private MaxFlcCalculator flcCalculator;
         private FileSystemWatcher watcher;
@@ -1597,7 +1597,7 @@ namespace WinStart
                 starterList.Add(starter.ModelName);
             }
             // 0 marks the max FLC calculation. The select model power paths pass 1 instead.
-            int inContactor = 0;
+            int tabNumber = 0;
             // The model's rated max_current is passed here, while the select model paths pass the
             // entered motor FLC in the same position.
             double calcResult = flcCalculator.calc_max_flc_lv2012(selectedModel.ref_power, startTime, stopTime, timeBetweenEvents, startCurrent / 100.0,
@@ -1606,7 +1606,7 @@ namespace WinStart
                                                                  selectedModel.vto, selectedModel.rt, selectedModel.tj, selectedModel.adjust_ratio,
                                                                  selectedModel.dtlimit, selectedModel.dtjmax, 0.0, 0.0,
                                                                  selectedModel.max_current, true, this.cmbBxStarterModel.SelectedItem.ToString(),
-                                                                 selectedModel.max_allowed_flc_from_limits, Convert.ToInt32(this.txtBxStartsPerHr.Text), inContactor,
+                                                                 selectedModel.max_allowed_flc_from_limits, Convert.ToInt32(this.txtBxStartsPerHr.Text), tabNumber,
                                                                  starterList);
             // Inside delta applies only when it is checked and the selected model supports
             // six-wire. Otherwise the inline results are shown.
@@ -1784,8 +1784,8 @@ namespace WinStart
 
         private System.Windows.Forms.Keys ValidateKey
         {
-            get { return this.kr; }
-            set { this.kr = value; }
+            get { return this.validateKey; }
+            set { this.validateKey = value; }
         }
         #endregion properties
 
@@ -2133,7 +2133,7 @@ namespace WinStart
             resources.ApplyResources(this.txtBxAltitude, "txtBxAltitude");
             this.txtBxAltitude.Name = "txtBxAltitude";
             this.txtBxAltitude.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBox_KeyDownValidation);
-            this.txtBxAltitude.Validated += new System.EventHandler(this.txtBxAltitude_Leave);
+            this.txtBxAltitude.Validated += new System.EventHandler(this.txtBxAltitude_Validated);
             this.txtBxAltitude.Validating += new System.ComponentModel.CancelEventHandler(this.txtBxAltitude_Validating);
             // 
             // txtBxStartCurrent
@@ -2162,7 +2162,7 @@ namespace WinStart
             this.txtBxAmbTemp.Name = "txtBxAmbTemp";
             this.txtBxAmbTemp.TextChanged += new System.EventHandler(this.txtBxAmbTemp_TextChanged);
             this.txtBxAmbTemp.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBox_KeyDownValidation);
-            this.txtBxAmbTemp.Validated += new System.EventHandler(this.txtBxAmbTemp_Leave);
+            this.txtBxAmbTemp.Validated += new System.EventHandler(this.txtBxAmbTemp_Validated);
             this.txtBxAmbTemp.Validating += new System.ComponentModel.CancelEventHandler(this.txtBxAmbTemp_Validating);
             // 
             // txtBxStopTime
@@ -2244,7 +2244,7 @@ namespace WinStart
             this.cmbBxStarterModel.FormattingEnabled = true;
             resources.ApplyResources(this.cmbBxStarterModel, "cmbBxStarterModel");
             this.cmbBxStarterModel.Name = "cmbBxStarterModel";
-            this.cmbBxStarterModel.SelectedIndexChanged += new System.EventHandler(this.cmbBxStarterModel_SelectedIndexChanged_1);
+            this.cmbBxStarterModel.SelectedIndexChanged += new System.EventHandler(this.cmbBxStarterModel_SelectedIndexChanged);
             // 
             // lblModel
             // 
@@ -2447,7 +2447,7 @@ namespace WinStart
             resources.ApplyResources(this.txtBxModelAltitude, "txtBxModelAltitude");
             this.txtBxModelAltitude.Name = "txtBxModelAltitude";
             this.txtBxModelAltitude.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBox_KeyDownValidation);
-            this.txtBxModelAltitude.Validated += new System.EventHandler(this.txtBxModelAltitude_Leave);
+            this.txtBxModelAltitude.Validated += new System.EventHandler(this.txtBxModelAltitude_Validated);
             this.txtBxModelAltitude.Validating += new System.ComponentModel.CancelEventHandler(this.txtBxModelAltitude_Validating);
             // 
             // lblModelStartCrrnt
@@ -2461,7 +2461,7 @@ namespace WinStart
             resources.ApplyResources(this.txtBxModelStartCrrnt, "txtBxModelStartCrrnt");
             this.txtBxModelStartCrrnt.Name = "txtBxModelStartCrrnt";
             this.txtBxModelStartCrrnt.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBox_KeyDownValidation);
-            this.txtBxModelStartCrrnt.Validated += new System.EventHandler(this.txtBxModelStartCrrnt_Leave);
+            this.txtBxModelStartCrrnt.Validated += new System.EventHandler(this.txtBxModelStartCrrnt_Validated);
             this.txtBxModelStartCrrnt.Validating += new System.ComponentModel.CancelEventHandler(this.txtBxModelStrtCrrnt_Validating);
             // 
             // lblAmbientTemp
@@ -2490,7 +2490,7 @@ namespace WinStart
             this.txtBxModelStopTime.Name = "txtBxModelStopTime";
             this.txtBxModelStopTime.TextChanged += new System.EventHandler(this.txtBxModelStopTime_TextChanged);
             this.txtBxModelStopTime.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBox_KeyDownValidation);
-            this.txtBxModelStopTime.Validated += new System.EventHandler(this.txtBxModelStopTime_Leave);
+            this.txtBxModelStopTime.Validated += new System.EventHandler(this.txtBxModelStopTime_Validated);
             this.txtBxModelStopTime.Validating += new System.ComponentModel.CancelEventHandler(this.txtBxModelStopTime_Validating);
             // 
             // lblModelStartTime
@@ -2504,7 +2504,7 @@ namespace WinStart
             resources.ApplyResources(this.txtBxModelStartTime, "txtBxModelStartTime");
             this.txtBxModelStartTime.Name = "txtBxModelStartTime";
             this.txtBxModelStartTime.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBox_KeyDownValidation);
-            this.txtBxModelStartTime.Validated += new System.EventHandler(this.txtBxModelStartTime_Leave);
+            this.txtBxModelStartTime.Validated += new System.EventHandler(this.txtBxModelStartTime_Validated);
             this.txtBxModelStartTime.Validating += new System.ComponentModel.CancelEventHandler(this.txtBxModelStartTime_Validating);
             // 
             // lblModelStartsPerHr
@@ -2518,7 +2518,7 @@ namespace WinStart
             resources.ApplyResources(this.txtBxModelStartsPerHr, "txtBxModelStartsPerHr");
             this.txtBxModelStartsPerHr.Name = "txtBxModelStartsPerHr";
             this.txtBxModelStartsPerHr.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBox_KeyDownValidation);
-            this.txtBxModelStartsPerHr.Validated += new System.EventHandler(this.txtBxModelStrtsPerHr_Leave);
+            this.txtBxModelStartsPerHr.Validated += new System.EventHandler(this.txtBxModelStrtsPerHr_Validated);
             this.txtBxModelStartsPerHr.Validating += new System.ComponentModel.CancelEventHandler(this.txtBxModelStrtsPerHr_Validating);
             // 
             // lblAmps3
@@ -2532,7 +2532,7 @@ namespace WinStart
             resources.ApplyResources(this.txtBxModelFLC, "txtBxModelFLC");
             this.txtBxModelFLC.Name = "txtBxModelFLC";
             this.txtBxModelFLC.KeyDown += new System.Windows.Forms.KeyEventHandler(this.TextBox_KeyDownValidation);
-            this.txtBxModelFLC.Validated += new System.EventHandler(this.txtBxModelFLC_Leave);
+            this.txtBxModelFLC.Validated += new System.EventHandler(this.txtBxModelFLC_Validated);
             this.txtBxModelFLC.Validating += new System.ComponentModel.CancelEventHandler(this.txtBxModelFLC_Validating);
             // 
             // lblMotorFLC
@@ -2563,7 +2563,7 @@ namespace WinStart
             resources.ApplyResources(this.btnCalculatePDSetFLC, "btnCalculatePDSetFLC");
             this.btnCalculatePDSetFLC.Name = "btnCalculatePDSetFLC";
             this.btnCalculatePDSetFLC.UseVisualStyleBackColor = false;
-            this.btnCalculatePDSetFLC.Click += new System.EventHandler(this.button1_Click);
+            this.btnCalculatePDSetFLC.Click += new System.EventHandler(this.btnCalculatePDSetFLC_Click);
             // 
             // CalcSelectDialog
             // 
@@ -3388,7 +3388,7 @@ namespace WinStart
         /// <summary>
         /// Handles the SelectedIndexChanged event of the Starter Model combo box.
         /// </summary>
-        private void cmbBxStarterModel_SelectedIndexChanged_1(object sender, EventArgs e)
+        private void cmbBxStarterModel_SelectedIndexChanged(object sender, EventArgs e)
         {
             CalculateMaxFLCResults();
         }
@@ -3879,7 +3879,7 @@ namespace WinStart
             }
             // 1 marks the select model calculation. The power is read from PowerResultSelectModel
             // instead of PowerResult.
-            int inContactor = 1;
+            int tabNumber = 1;
             flcCalculator.StartFrequency = Convert.ToDouble(startsPerHour);
             flcCalculator.AmbientTemp = ambientTemp;
             flcCalculator.Altitude = altitude;
@@ -3894,7 +3894,7 @@ namespace WinStart
                                                                  selectedModel.vto, selectedModel.rt, selectedModel.tj, selectedModel.adjust_ratio,
                                                                  selectedModel.dtlimit, selectedModel.dtjmax, 0.0, 0.0,
                                                                   modelFLC, true, selectedModel.ModelName,
-                                                                 selectedModel.max_allowed_flc_from_limits, Convert.ToInt32(this.txtBxModelStartsPerHr.Text), inContactor,
+                                                                 selectedModel.max_allowed_flc_from_limits, Convert.ToInt32(this.txtBxModelStartsPerHr.Text), tabNumber,
                                                                  starterList);
             double watts = flcCalculator.PowerResultSelectModel;
             this.txtPowerDissipatedSetFLC.Text = watts.ToString("F1");
@@ -3914,7 +3914,7 @@ namespace WinStart
         /// <summary>
         /// Event handler for the set target power dissipation button
         /// </summary>
-        private void button1_Click(object sender, EventArgs e)
+        private void btnCalculatePDSetFLC_Click(object sender, EventArgs e)
         {
             bool yes = true;
             ModelRecord selectedModel = null;
@@ -3992,7 +3992,7 @@ namespace WinStart
 
             // Calculate the maximum FLC.
 
-            int inContactor = 1;
+            int tabNumber = 1;
             List<String> starterList = new List<string>();
             ModelRecord[] modelList = product.ModelList;
             ModelRecord starter;
@@ -4015,7 +4015,7 @@ namespace WinStart
                                                                  selectedModel.vto, selectedModel.rt, selectedModel.tj, selectedModel.adjust_ratio,
                                                                  selectedModel.dtlimit, selectedModel.dtjmax,  0.0, 0.0,
                                                                  modelFLC, true, selectedModel.ModelName,
-                                                                 selectedModel.max_allowed_flc_from_limits, Convert.ToInt32(this.txtBxModelStartsPerHr.Text), inContactor,
+                                                                 selectedModel.max_allowed_flc_from_limits, Convert.ToInt32(this.txtBxModelStartsPerHr.Text), tabNumber,
                                                                  starterList);
             
             if (lblModelResult.Text == FileManager.GetString("dlg_no_model"))
@@ -4041,25 +4041,25 @@ namespace WinStart
         /// A select model box, once validated on leaving, refreshes the power figure and copies
         /// its value to the matching max FLC box, so both tabs share the inputs.
         /// </summary>
-        private void txtBxModelStrtsPerHr_Leave(object sender, EventArgs e)
+        private void txtBxModelStrtsPerHr_Validated(object sender, EventArgs e)
         {
             btnCalculatePDSetFLC.PerformClick();
             txtBxStartsPerHr.Text = txtBxModelStartsPerHr.Text;
         }
 
-        private void txtBxModelStartCrrnt_Leave(object sender, EventArgs e)
+        private void txtBxModelStartCrrnt_Validated(object sender, EventArgs e)
         {
             btnCalculatePDSetFLC.PerformClick();
             txtBxStartCurrent.Text = txtBxModelStartCrrnt.Text;
         }
 
-        private void txtBxModelStartTime_Leave(object sender, EventArgs e)
+        private void txtBxModelStartTime_Validated(object sender, EventArgs e)
         {
             btnCalculatePDSetFLC.PerformClick();
             txtBxStartTime.Text = txtBxModelStartTime.Text;
         }
 
-        private void txtBxModelStopTime_Leave(object sender, EventArgs e)
+        private void txtBxModelStopTime_Validated(object sender, EventArgs e)
         {
             btnCalculatePDSetFLC.PerformClick();
             txtBxStopTime.Text = txtBxModelStopTime.Text;
@@ -4070,7 +4070,7 @@ namespace WinStart
             txtBxAmbTemp.Text = txtBxModelAmbientTemp.Text;
         }
 
-        private void txtBxModelAltitude_Leave(object sender, EventArgs e)
+        private void txtBxModelAltitude_Validated(object sender, EventArgs e)
         {
             txtBxAltitude.Text = txtBxModelAltitude.Text;
             CalculateMaxFLCResults();
@@ -4124,13 +4124,13 @@ namespace WinStart
             txtBxModelStopTime.Text = txtBxStopTime.Text;
         }
 
-        private void txtBxAmbTemp_Leave(object sender, EventArgs e)
+        private void txtBxAmbTemp_Validated(object sender, EventArgs e)
         {
             txtBxModelAmbientTemp.Text = txtBxAmbTemp.Text;
             CalculateMaxFLCResults();
         }
 
-        private void txtBxAltitude_Leave(object sender, EventArgs e)
+        private void txtBxAltitude_Validated(object sender, EventArgs e)
         {
             txtBxModelAltitude.Text = txtBxAltitude.Text;
             FindModel();
@@ -4217,7 +4217,7 @@ namespace WinStart
             
         }
 
-        private void txtBxModelFLC_Leave(object sender, EventArgs e)
+        private void txtBxModelFLC_Validated(object sender, EventArgs e)
         {
             btnCalculatePDSetFLC.PerformClick();
         }

@@ -155,14 +155,14 @@ namespace WinStart
             {
                 foreach (LanguageRecord l in languageList)
                 {
-                    bool atest = false;
+                    bool distributorFound = false;
                     foreach (string dist in l.Distributors)
                     {
                         if ((dist == DistributorCode))
-                        {atest = true;}
+                        {distributorFound = true;}
 
                     }
-                    if (atest)
+                    if (distributorFound)
                     {
                         cultureList.Add(l.LanguageCulture);
                     }

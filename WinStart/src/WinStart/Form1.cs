@@ -148,13 +148,13 @@ namespace WinStart
 
                     // Waits for the splash bar to reach 100, but at most 50 passes of 100 ms
                     // (about 5 seconds), so a stalled splash cannot block startup.
-                    int iX = 0;
+                    int passes = 0;
 
                     while (Splash.ProgressPosition < 100)
                     {
-                        iX++;
+                        passes++;
 
-                        if (iX >= 50)
+                        if (passes >= 50)
                             break;
 
                         Thread.Sleep(100);

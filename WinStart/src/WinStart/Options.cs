@@ -38,8 +38,8 @@ namespace WinStart
         public static string GetSetting(WinStartSetting setting)
         {
             RegistryKey key = null;
-            string str_culturename = null;
-            string str_settingvalue = null;
+            string cultureName = null;
+            string settingValue = null;
             string keyName = GetKeyName(setting);
             try
             {
@@ -48,37 +48,37 @@ namespace WinStart
                 key = Registry.CurrentUser.CreateSubKey(regKeyPath, RegistryKeyPermissionCheck.ReadWriteSubTree);
                 if (key.GetValue(keyName) != null)
                 {
-                    str_settingvalue = key.GetValue(keyName).ToString();
+                    settingValue = key.GetValue(keyName).ToString();
                 }
                 else if (setting == WinStartSetting.CultureCode)
                 {
-                    str_culturename = null;
-                    foreach (CultureInfo info2 in LanguageCultureList)
+                    cultureName = null;
+                    foreach (CultureInfo culture in LanguageCultureList)
                     {
                         // Equality compares culture names. When no exact match is found, the
                         // second loop matches on language only, e.g. "fr-CA" gives "fr-FR". The
                         // last match wins, and "en-GB" is used when nothing matches.
-                        if (info2 == CultureInfo.InstalledUICulture)
+                        if (culture == CultureInfo.InstalledUICulture)
                         {
-                            str_culturename = info2.Name;
+                            cultureName = culture.Name;
                         }
                     }
-                    if (str_culturename == null)
+                    if (cultureName == null)
                     {
-                        foreach (CultureInfo info in LanguageCultureList)
+                        foreach (CultureInfo culture in LanguageCultureList)
                         {
-                            if (info.TwoLetterISOLanguageName == CultureInfo.InstalledUICulture.TwoLetterISOLanguageName)
+                            if (culture.TwoLetterISOLanguageName == CultureInfo.InstalledUICulture.TwoLetterISOLanguageName)
                             {
-                                str_culturename = info.Name;
+                                cultureName = culture.Name;
                             }
                         }
                     }
-                    if (str_culturename == null)
+                    if (cultureName == null)
                     {
-                        str_culturename = "en-GB";
+                        cultureName = "en-GB";
                     }
-                    SetSetting(WinStartSetting.CultureCode, str_culturename);
-                    str_settingvalue = str_culturename;
+                    SetSetting(WinStartSetting.CultureCode, cultureName);
+                    settingValue = cultureName;
                 }
             }
             catch (Exception)
@@ -91,7 +91,7 @@ namespace WinStart
                     key.Close();
                 }
             }
-            return str_settingvalue;
+            return settingValue;
         }
 
         /// <summary>
@@ -101,7 +101,7 @@ namespace WinStart
         /// </summary>
         public static void SetSetting(WinStartSetting setting, string value)
         {
-            string str_keyname = null;
+            string keyName = null;
             RegistryKey key = null;
             if (setting == WinStartSetting.CultureCode)
             {
@@ -115,11 +115,11 @@ namespace WinStart
                     MessageBox.Show("Failed to set language");
                 }
             }
-            str_keyname = GetKeyName(setting);
+            keyName = GetKeyName(setting);
             try
             {
                 key = Registry.CurrentUser.CreateSubKey(regKeyPath);
-                key.SetValue(str_keyname, value);
+                key.SetValue(keyName, value);
             }
             catch (Exception)
             {
@@ -139,12 +139,12 @@ namespace WinStart
         /// </summary>
         public static string GetKeyName(WinStartSetting setting)
         {
-            string str_result = null;
+            string keyName = null;
             if (setting == WinStartSetting.CultureCode)
             {
-                str_result = "Language";
+                keyName = "Language";
             }
-            return str_result;
+            return keyName;
         }
     }
 }

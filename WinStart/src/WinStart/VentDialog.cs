@@ -19,7 +19,7 @@ namespace WinStart
         /// Last key class seen by the key filter: Return after Enter, Tab after any other non-digit
         /// key. Nothing in this class reads it back except the ValidateKey property.
         /// </summary>
-        private Keys kt;
+        private Keys validateKey;
         /// <summary>
         /// These delegates are invoked without a null check, so the owner must assign all five
         /// before the dialog can validate a field, or leaving a field throws.
@@ -181,12 +181,12 @@ namespace WinStart
             get
             {
                 Keys keys;
-                keys = this.kt;
+                keys = this.validateKey;
                 return keys;
             }
             set
             {
-                this.kt = value;
+                this.validateKey = value;
             }
         }
 
@@ -438,38 +438,38 @@ namespace WinStart
         /// </summary>
         private string GetEnclosureVentilationCopyPrintText()
         {
-            string str_result = null;
-            str_result = this.distributor.DistributorName + " " + FileManager.GetString("clip_starter_selection") + "\n";
-            str_result = str_result + FileManager.ApplicationName + ": " + FileManager.GetString("clip_version") + " " + this.distributor.ApplicationVersionString + "\n";
+            string outputText = null;
+            outputText = this.distributor.DistributorName + " " + FileManager.GetString("clip_starter_selection") + "\n";
+            outputText = outputText + FileManager.ApplicationName + ": " + FileManager.GetString("clip_version") + " " + this.distributor.ApplicationVersionString + "\n";
             // Two separate reads of the clock; across a minute or midnight boundary, the date and
             // time shown can come from slightly different instants.
             DateTime timeNow = DateTime.Now;
             DateTime dateNow = DateTime.Now;
-            str_result = str_result + FileManager.GetString("clip_date_time") + ": " + dateNow.ToLongDateString() + ", " + timeNow.ToShortTimeString() + "\n\n";
-            str_result = str_result + this.Text + "\n";
+            outputText = outputText + FileManager.GetString("clip_date_time") + ": " + dateNow.ToLongDateString() + ", " + timeNow.ToShortTimeString() + "\n\n";
+            outputText = outputText + this.Text + "\n";
             // Label keys are fetched again from the unit flag rather than read from the on-screen
             // labels, so the copied text uses the current UI language.
             if (this.imperialUnit == true)
             {
-                str_result = str_result + FileManager.GetString("dlg_vent_imperial_width") + ": " + this.txtBxCabinetW.Text + "\n";
-                str_result = str_result + FileManager.GetString("dlg_vent_imperial_height") + ": " + this.txtBxCabinetH.Text + "\n";
-                str_result = str_result + FileManager.GetString("dlg_vent_imperial_depth") + ": " + this.txtBxCabinetD.Text + "\n";
-                str_result = str_result + FileManager.GetString("dlg_vent_power") + ": " + this.txtBxPower.Text + "\n";
-                str_result = str_result + FileManager.GetString("dlg_vent_imperial_surf") + ": " + this.lblSrfcAreaResult.Text + "\n";
-                str_result = str_result + FileManager.GetString("dlg_vent_rise") + ": " + this.lblCbntTempRiseResult.Text + "\n";
-                str_result = str_result + FileManager.GetString("dlg_vent_maxrise") + ": " + this.txtBxMaxTempRise.Text + "\n";
-                str_result = str_result + FileManager.GetString("dlg_vent_imperial_flow") + ": " + this.lblFanFlowResult.Text + "\n";
-                return str_result;
+                outputText = outputText + FileManager.GetString("dlg_vent_imperial_width") + ": " + this.txtBxCabinetW.Text + "\n";
+                outputText = outputText + FileManager.GetString("dlg_vent_imperial_height") + ": " + this.txtBxCabinetH.Text + "\n";
+                outputText = outputText + FileManager.GetString("dlg_vent_imperial_depth") + ": " + this.txtBxCabinetD.Text + "\n";
+                outputText = outputText + FileManager.GetString("dlg_vent_power") + ": " + this.txtBxPower.Text + "\n";
+                outputText = outputText + FileManager.GetString("dlg_vent_imperial_surf") + ": " + this.lblSrfcAreaResult.Text + "\n";
+                outputText = outputText + FileManager.GetString("dlg_vent_rise") + ": " + this.lblCbntTempRiseResult.Text + "\n";
+                outputText = outputText + FileManager.GetString("dlg_vent_maxrise") + ": " + this.txtBxMaxTempRise.Text + "\n";
+                outputText = outputText + FileManager.GetString("dlg_vent_imperial_flow") + ": " + this.lblFanFlowResult.Text + "\n";
+                return outputText;
             }
-            str_result = str_result + FileManager.GetString("dlg_vent_metric_width") + ": " + this.txtBxCabinetW.Text + "\n";
-            str_result = str_result + FileManager.GetString("dlg_vent_metric_height") + ": " + this.txtBxCabinetH.Text + "\n";
-            str_result = str_result + FileManager.GetString("dlg_vent_metric_depth") + ": " + this.txtBxCabinetD.Text + "\n";
-            str_result = str_result + FileManager.GetString("dlg_vent_power") + ": " + this.txtBxPower.Text + "\n";
-            str_result = str_result + FileManager.GetString("dlg_vent_metric_surf") + ": " + this.lblSrfcAreaResult.Text + "\n";
-            str_result = str_result + FileManager.GetString("dlg_vent_rise") + ": " + this.lblCbntTempRiseResult.Text + "\n";
-            str_result = str_result + FileManager.GetString("dlg_vent_maxrise") + ": " + this.txtBxMaxTempRise.Text + "\n";
-            str_result = str_result + FileManager.GetString("dlg_vent_metric_flow") + ": " + this.lblFanFlowResult.Text + "\n";
-            return str_result;
+            outputText = outputText + FileManager.GetString("dlg_vent_metric_width") + ": " + this.txtBxCabinetW.Text + "\n";
+            outputText = outputText + FileManager.GetString("dlg_vent_metric_height") + ": " + this.txtBxCabinetH.Text + "\n";
+            outputText = outputText + FileManager.GetString("dlg_vent_metric_depth") + ": " + this.txtBxCabinetD.Text + "\n";
+            outputText = outputText + FileManager.GetString("dlg_vent_power") + ": " + this.txtBxPower.Text + "\n";
+            outputText = outputText + FileManager.GetString("dlg_vent_metric_surf") + ": " + this.lblSrfcAreaResult.Text + "\n";
+            outputText = outputText + FileManager.GetString("dlg_vent_rise") + ": " + this.lblCbntTempRiseResult.Text + "\n";
+            outputText = outputText + FileManager.GetString("dlg_vent_maxrise") + ": " + this.txtBxMaxTempRise.Text + "\n";
+            outputText = outputText + FileManager.GetString("dlg_vent_metric_flow") + ": " + this.lblFanFlowResult.Text + "\n";
+            return outputText;
         }
 
         private void btnCopy_Click(object sender, EventArgs e)
