@@ -362,8 +362,7 @@ namespace StarterCalculations
         /// </summary>
         private double power_to_full_load_FLC(double pair_power, double vto, double formFactor, double rt)
         {
-            double result = ((-vto / formFactor + Math.Sqrt(4 * rt * pair_power + Math.Pow(vto / formFactor, 2))) / (2 * rt));
-            return result;
+            return ((-vto / formFactor + Math.Sqrt(4 * rt * pair_power + Math.Pow(vto / formFactor, 2))) / (2 * rt));
         }
         /// <summary>
         /// Searches for the average power at which three series RC stages (heat sink, case-to-sink,
@@ -618,8 +617,7 @@ namespace StarterCalculations
 
         private int CurrentModelSelected(int paramModelNumber)
         {
-            int chosenModel = paramModelNumber;
-            return chosenModel;
+            return paramModelNumber;
         }
 
         #region Calculation Steps
@@ -702,32 +700,28 @@ namespace StarterCalculations
 
         private double CalcStopPower(double vto, double formFactor, double stopCurrent, double rt)
         {
-            double result = (vto / formFactor) * (stopCurrent) + (rt * Math.Pow(stopCurrent, 2));
-            return result;
+            return (vto / formFactor) * (stopCurrent) + (rt * Math.Pow(stopCurrent, 2));
         }
 
         private double CalcStopCurrent(double vto, double formFactor, double rt, double pair_power, double start_scaleFactor, double stop_scaleFactor)
         {
             // Same quadratic root as power_to_full_load_FLC, rescaled from the start multiple to
             // the stop multiple.
-            double result = (((-vto / formFactor) + Math.Sqrt(4 * rt * pair_power + Math.Pow(vto / formFactor, 2))) / (2 * rt)) / start_scaleFactor * stop_scaleFactor;
-            return result;
+            return (((-vto / formFactor) + Math.Sqrt(4 * rt * pair_power + Math.Pow(vto / formFactor, 2))) / (2 * rt)) / start_scaleFactor * stop_scaleFactor;
         }
 
         private double CalcHeating(double initInput, double duration, double rxx, double cxx, double pav, int nscr)
         {
             // This is the step response of an RC stage added to its starting rise. When duration
             // equals rxx·cxx, the added term is about 0.632·rxx·pav·nscr.
-            double result = initInput + (1 - Math.Exp(-duration / (rxx * cxx))) * (rxx * pav * nscr);
-            return result;
+            return initInput + (1 - Math.Exp(-duration / (rxx * cxx))) * (rxx * pav * nscr);
         }
 
         private double CalcCooling(double timeBetweenStarts, double rxx, double cxx, double fromHeating)
         {
             // The rise decays exponentially. When the time equals rxx·cxx, the factor is about
             // 0.368.
-            double result = Math.Exp(-timeBetweenStarts / (rxx * cxx)) * fromHeating;
-            return result;
+            return Math.Exp(-timeBetweenStarts / (rxx * cxx)) * fromHeating;
         }
 
         private double CalcHsRunTemp(double rthha, double mass)
@@ -754,7 +748,7 @@ namespace StarterCalculations
 
         public double CalcMaxHsRunTemp(double vto, double rt, double rthjc, double rthch, double tj, double maxFLC)
         {
-            double Thermal3Fcu = (double)((maxFLC * maxFLC) * 0.000013);
+            double Thermal3Fcu = (maxFLC * maxFLC) * 0.000013;
 
             return ((tj - (Thermal3Fcu * (rthjc + rthch))));
         }
@@ -846,12 +840,12 @@ namespace StarterCalculations
 
                     // For these two model numbers the stored full_load_I is shown instead of the
                     // argument.
-                    if (modelNumber.ToString() == "287")
+                    if (modelNumber == "287")
                     {
                         returned = full_load_I.ToString("F0") + " A: AC53b: " + start_ratio.ToString("F1") + "-" + start_time.ToString() +
                             ": " + ((int)((3600 / start_freq) - start_time)).ToString();
                     }
-                    else if (modelNumber.ToString() == "323")
+                    else if (modelNumber == "323")
                     {
                         returned = full_load_I.ToString("F0") + " A: AC53b: " + start_ratio.ToString("F1") + "-" + start_time.ToString() +
                             ": " + ((int)((3600 / start_freq) - start_time)).ToString();
