@@ -223,12 +223,12 @@ public class ModelFinder
 
         worst_case_cont_flc = flcCalculator.calc_max_flc_lv2012(
             0.0,   //duty_cycle_pc
-            (double)startTime, 
-            (double)stopTime,  
+            startTime, 
+            stopTime,  
             timeBetweenEvents,
             startCurrent / 100.0,          //scale_fact_to_get_iloa
             model.stop_scale_factor ,        //scale_fact_to_get_stop
-            (double)AmbientTemp,  
+            AmbientTemp,  
             model.rthjc , 
             model.cthjc,
             model.rthch, 
@@ -247,7 +247,7 @@ public class ModelFinder
             true,
             model.ModelName,
             model.max_allowed_flc_from_limits,
-            (double)startsPerHour,
+            startsPerHour,
             1,              //tabNumber: the select model path
             status );
 
@@ -263,7 +263,7 @@ public class ModelFinder
         {
             min = theList[0];
 
-            for (Count = 1; (UInt32)Count < length; Count++)
+            for (Count = 1; Count < length; Count++)
             {
                 if (min > theList[Count])
                 {

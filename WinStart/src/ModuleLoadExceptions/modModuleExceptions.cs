@@ -38,8 +38,7 @@ namespace ModuleLoadExceptions
         {
             get
             {
-                System.Exception result = nestedEx;
-                return result;
+                return nestedEx;
             }
             set
             {
@@ -53,71 +52,35 @@ namespace ModuleLoadExceptions
         /// </summary>
         public override string ToString()
         {
-            string result = null;
-            string text = null;
-            string text2 = null;
-            string msg = null;
-            string arg;
-            string arg2;
-            string arg3;
-            string arg4;
-
-            if (InnerException != null)
-            {
-                arg = InnerException.ToString();
-            }
-            else
-            {
-                arg = string.Empty;
-            }
-            text = arg;
-            if (NestedException != null)
-            {
-                arg = NestedException.ToString();
-            }
-            else
-            {
-                arg = string.Empty;
-            }
-            text2 = arg;
-
             object[] array = new object[4];
 
             array[0] = GetType();
             if (Message != null)
             {
-                arg2 = Message;
+                array[1] = Message;
             }
             else
             {
-                arg2 = string.Empty;
+                array[1] = string.Empty;
             }
-            array[1] = arg2;
-            if (text != null)
+            if (InnerException != null)
             {
-                arg3 = text;
+                array[2] = InnerException.ToString();
             }
             else
             {
-                arg3 = string.Empty;
+                array[2] = string.Empty;
             }
-            array[2] = arg3;
-            if (text2 != null)
+            if (NestedException != null)
             {
-                arg4 = text2;
+                array[3] = NestedException.ToString();
             }
             else
             {
-                arg4 = string.Empty;
+                array[3] = string.Empty;
             }
-            array[3] = arg4;
-            
 
-            msg = formatString;
-            result = string.Format(msg, array);
-
-            return result;
-
+            return string.Format(formatString, array);
         }
 
         [SecurityCritical]

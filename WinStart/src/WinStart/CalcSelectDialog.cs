@@ -194,11 +194,9 @@ namespace WinStart
             this.powerResult = 0.0;
 
             //initialize dropdown menu in max FLC tab
-            WinStartLibrary.ModelRecord[] modelList = new WinStartLibrary.ModelRecord[0];
-            // The constructor-local array is replaced by the product's list. Both model combo
-            // boxes get the same names in the same order as ModelList, which the index lookups
-            // rely on.
-            modelList = product.ModelList;
+            // Both model combo boxes get the same names in the same order as ModelList, which the
+            // index lookups rely on.
+            WinStartLibrary.ModelRecord[] modelList = product.ModelList;
             for (int i = 0; i < modelList.Length; i++)
             {
                 WinStartLibrary.ModelRecord aModel = modelList[i];
@@ -650,13 +648,11 @@ namespace WinStart
             string prmLine;
             StreamWriter sw;
             FileStream fs;
-            string fileName;
             string prmPath = null;
             bool showSelectMotor = true;
             string wizardAppName;
             
             sr = null;
-            fileName = null;
             fs = null;
             sw = null;
             prmLine = null;
@@ -799,7 +795,6 @@ namespace WinStart
             string prmPath = null;
             string text;
             StreamReader sr;
-            string selectedMotor = null;
             string FLC = null;
             string motorType = null;
             int ratedVoltage = 0;
@@ -820,7 +815,6 @@ namespace WinStart
                 fs = null;
                 sr = null;
                 text = null;
-                selectedMotor = null;
                 validated = false;
 
                 try
@@ -1135,7 +1129,7 @@ namespace WinStart
              * 
              */
             NumberFormatInfo nf = new NumberFormatInfo();
-            nf.NumberDecimalSeparator = WinStart.CalcSelectDialog.GetDecimalSeparator();
+            nf.NumberDecimalSeparator = GetDecimalSeparator();
             int FLCVal = productRecord.SelectModelDialogValues.MotorFLC.Default;
             // The default FLC is shown with one decimal place and the active separator. For
             // example, 25 becomes "25.0" or "25,0".
@@ -1154,8 +1148,7 @@ namespace WinStart
         /// </summary>
         private string GetSelectModelCopyPrintText()
         {
-            string outputText = null;
-            outputText = this.distributor.DistributorName + " " + FileManager.GetString("clip_starter_selection") + "\n\n";
+            string outputText = this.distributor.DistributorName + " " + FileManager.GetString("clip_starter_selection") + "\n\n";
             outputText = outputText + FileManager.ApplicationName + ": " + FileManager.GetString("clip_version") + " " +
                                     this.distributor.ApplicationVersionString + "\n";
             outputText = outputText + FileManager.GetString("clip_date_time") + ": " + DateTime.Now.ToLongDateString() + ", " +
@@ -1224,9 +1217,7 @@ namespace WinStart
         /// </summary>
         private string GetMaxFLCCopyPrintText()
         {
-            string outputText = null;
-
-            outputText = this.distributor.DistributorName + " " + FileManager.GetString("clip_starter_selection") + "\n\n";
+            string outputText = this.distributor.DistributorName + " " + FileManager.GetString("clip_starter_selection") + "\n\n";
             outputText = outputText + FileManager.ApplicationName + ": " + FileManager.GetString("clip_version") + " " +
                                     this.distributor.ApplicationVersionString + "\n";
             outputText = outputText + FileManager.GetString("clip_date_time") + ": " + DateTime.Now.ToLongDateString() + ", " +
@@ -1503,9 +1494,7 @@ namespace WinStart
         /// </summary>
         private void CalculateMaxFLCResults()
         {
-            bool yes = true;
-            ModelRecord selectedModel = null;
-            selectedModel = product.ModelList[cmbBxStarterModel.SelectedIndex];
+            ModelRecord selectedModel = product.ModelList[cmbBxStarterModel.SelectedIndex];
             // Models with an internal bypass are always treated as bypassed, and the user checkbox
             // is hidden for them.
             if (selectedModel.InternalBypass)
@@ -1537,8 +1526,6 @@ namespace WinStart
                 stopTime = 0.0;
             }
             int maximumDutyCycle = 3600;
-            double rthha = selectedModel.rthha;
-            double adjustRatio = selectedModel.adjust_ratio;
             double startRatio = startCurrent / 100.0;
             bool validStartFreqVal = false;
             // If the starts plus stops fill or exceed the hour, there is no rest time left and the
@@ -1561,10 +1548,8 @@ namespace WinStart
                 // For example, a 10 s start and a 5 s stop give 3600 / 15 = 240, so 239 is written
                 // back.
                 startsPerHour = (int)(maximumDutyCycle / (startTime + stopTime));
-                int tempStartTime = (int)(startTime + stopTime);
                 startsPerHour = startsPerHour - 1;
-                int startsPerHourValue = startsPerHour;
-                txtBxStartsPerHr.Text = startsPerHourValue.ToString();
+                txtBxStartsPerHr.Text = startsPerHour.ToString();
             }
             double timeBetweenEvents = 0.0;
             // With a non-zero stop time, the free time in the hour is split between two events per
@@ -1625,8 +1610,7 @@ namespace WinStart
                 }
                 // An inside-delta connection carries 3/2 of the line current the starter itself
                 // sees. For example, a capped result of 100 A is shown as 150.0.
-                double computedInsideDeltaFLC = calcResult * (3.0 / 2.0);
-                this.lblInsideDeltaFLC.Text = computedInsideDeltaFLC.ToString("F1");
+                this.lblInsideDeltaFLC.Text = (calcResult * (3.0 / 2.0)).ToString("F1");
 
                 flcCalculator.SixWire = true;
                 // The IEC rating is taken from the capped line value, not from the 3/2
@@ -1638,14 +1622,12 @@ namespace WinStart
                 flcCalculator.InsideDeltaChecked = false;
                 if (calcResult > FindSettableFLC(selectedModel))
                 {
-                    double computedFLCResult = FindSettableFLC(selectedModel);
-                    this.lblInlineFLCResult.Text = computedFLCResult.ToString("F1");
+                    this.lblInlineFLCResult.Text = FindSettableFLC(selectedModel).ToString("F1");
                     this.lblIEC947Result.Text = flcCalculator.GetIECResult(FindSettableFLC(selectedModel));
                 }
                 else
                 {
-                    double computedFLCResult = calcResult;
-                    this.lblInlineFLCResult.Text = computedFLCResult.ToString("F1");
+                    this.lblInlineFLCResult.Text = calcResult.ToString("F1");
                     this.lblIEC947Result.Text = flcCalculator.GetIECResult(calcResult);
                 }
                 this.lblInsideDeltaFLC.Text = "N/A";
@@ -1655,8 +1637,7 @@ namespace WinStart
             }
             // The power figure comes from the calculator state left by the calc_max_flc_lv2012
             // call above, so this must run after that call.
-            double watts = flcCalculator.PowerResult;
-            this.lblPowerResult.Text = watts.ToString("F1");
+            this.lblPowerResult.Text = flcCalculator.PowerResult.ToString("F1");
         }
 
         /// <summary>
@@ -1665,7 +1646,6 @@ namespace WinStart
         /// </summary>
         private void FindModel()
         {
-            bool yes = true;
             ModelRecord modelResult = null;
             // The first search always assumes bypassed. The user's bypass choice is applied in the
             // second search below.
@@ -1675,7 +1655,7 @@ namespace WinStart
             modelFinder.AmbientTemp = Convert.ToInt32(this.txtBxModelAmbientTemp.Text);
 
             NumberFormatInfo nfi = new NumberFormatInfo();
-            nfi.NumberDecimalSeparator = WinStart.CalcSelectDialog.GetDecimalSeparator();
+            nfi.NumberDecimalSeparator = GetDecimalSeparator();
 
             double modelFLC = double.Parse(this.txtBxModelFLC.Text, nfi);
             // The box shows one decimal place. Subtracting 0.05 keeps a value on the boundary from
@@ -1716,14 +1696,12 @@ namespace WinStart
             if (modelResult != null)
             {
                 this.lblModelResult.Text = modelResult.ModelName;
-                Color selectModelColor = System.Drawing.Color.Black;
-                this.lblModelResult.ForeColor = selectModelColor;
+                this.lblModelResult.ForeColor = System.Drawing.Color.Black;
             }
             else
             {
                 this.lblModelResult.Text = FileManager.GetString("dlg_no_model");
-                var red = System.Drawing.Color.Red;
-                this.lblModelResult.ForeColor = red;
+                this.lblModelResult.ForeColor = System.Drawing.Color.Red;
             }
         }
 
@@ -1796,9 +1774,8 @@ namespace WinStart
 
         private void InitializeComponent()
         {
-            System.ComponentModel.ComponentResourceManager resources = null;
             this.components = new System.ComponentModel.Container();
-            resources = new System.ComponentModel.ComponentResourceManager(typeof(CalcSelectDialog));
+            System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(CalcSelectDialog));
             this.btnClose = new System.Windows.Forms.Button();
             this.tabCntrlStarter = new System.Windows.Forms.TabControl();
             this.tabAbout = new System.Windows.Forms.TabPage();
@@ -2610,8 +2587,7 @@ namespace WinStart
         /// <param name="e">Additional data for the event.</param>
         private void TextBox_KeyDownValidation(object sender, System.Windows.Forms.KeyEventArgs e)
         {
-            System.Windows.Forms.TextBox textBox = null;
-            textBox = sender as System.Windows.Forms.TextBox;
+            System.Windows.Forms.TextBox textBox = sender as System.Windows.Forms.TextBox;
             // Clearing cached culture data means a decimal separator changed while the dialog is
             // open is picked up by GetDecimalSeparator.
             System.Globalization.CultureInfo.CurrentCulture.ClearCachedData();
@@ -2735,13 +2711,10 @@ namespace WinStart
         /// <param name="value2">Upper integer.</param>
         private void ShowIntegerWarning(int value1, int value2)
         {
-            string warningString = null;
-            warningString = FileManager.GetString("dlg_please_enter_int");
-            int tempValue1 = value1;
+            string warningString = FileManager.GetString("dlg_please_enter_int");
             // The warning text uses the placeholders X and Y for the lower and upper bounds.
-            warningString = warningString.Replace("X", tempValue1.ToString());
-            int tempValue2 = value2;
-            warningString = warningString.Replace("Y", tempValue2.ToString());
+            warningString = warningString.Replace("X", value1.ToString());
+            warningString = warningString.Replace("Y", value2.ToString());
             WinStartMessage.ShowWarning(warningString);
         }
 
@@ -3021,7 +2994,7 @@ namespace WinStart
             {
                 // Input must be validated before using converting the input.
                 nfi = new NumberFormatInfo();
-                nfi.NumberDecimalSeparator = WinStart.CalcSelectDialog.GetDecimalSeparator();
+                nfi.NumberDecimalSeparator = GetDecimalSeparator();
                 modelFLC = double.Parse(txtBxModelFLC.Text, nfi);
                 // The lower bound is fixed at 1 A rather than the product minimum, and the warning
                 // shows the same 1..max range.
@@ -3348,10 +3321,8 @@ namespace WinStart
         {
             // Parses with the current culture, so "12,5" only passes where the culture uses a
             // comma separator.
-            bool outcome;
             double convertedValue;
-            outcome = double.TryParse(value, out convertedValue);
-            return outcome;
+            return double.TryParse(value, out convertedValue);
         }
 
         /// <summary>
@@ -3443,8 +3414,7 @@ namespace WinStart
         {
             // Prints the text of whichever calculation tab is active. On the About tab, nothing is
             // printed.
-            PrintManager winPrint = null;
-            winPrint = new PrintManager();
+            PrintManager winPrint = new PrintManager();
             if (this.tabCntrlStarter.SelectedTab == this.tabCalcMaxFLC)
             {
                 winPrint.PrintPage(FileManager.ApplicationName + " " + FileManager.GetString("clip_starter_selection"),
@@ -3525,10 +3495,7 @@ namespace WinStart
         {
             // Raises the protected Control.OnValidating through reflection, so the Validating
             // handler runs without moving focus. Both .NET Framework and Mono have that method.
-            MethodInfo notifyValidating = null;
-            Type controlType = null;
-            controlType = typeof(Control);
-            notifyValidating = controlType.GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic);
+            MethodInfo notifyValidating = typeof(Control).GetMethod("OnValidating", BindingFlags.Instance | BindingFlags.NonPublic);
             notifyValidating.Invoke(textBox, new object[] { new CancelEventArgs() });
         }
 
@@ -3540,7 +3507,6 @@ namespace WinStart
         public string GetMaxFLCVoltageRangeText()
         {
             string voltageRange = null;
-            voltageRange = null;
             if(voltageRangeSupported)
             {
                 // Assumes an item is selected. The constructor sets index 0 whenever ranges are
@@ -3558,7 +3524,6 @@ namespace WinStart
         public string GetSelectModelVoltageRangeText()
         {
             string voltageRange = null;
-            voltageRange = null;
             if (voltageRangeSupported)
             {
                 voltageRange = comboBoxVoltagesSelectModel.Items[comboBoxVoltagesSelectModel.SelectedIndex].ToString();
@@ -3586,7 +3551,7 @@ namespace WinStart
                 appRec = applications[comboBoxApplications.SelectedIndex];
 
                 nfi = new NumberFormatInfo();
-                nfi.NumberDecimalSeparator = WinStart.CalcSelectDialog.GetDecimalSeparator();
+                nfi.NumberDecimalSeparator = GetDecimalSeparator();
                 
                 modelFLC = double.Parse(txtBxModelFLC.Text, nfi);
                 
@@ -3762,8 +3727,7 @@ namespace WinStart
 
         private void chkBxStopType_CheckedChanged(object sender, EventArgs e)
         {
-            bool yes = true;
-            if (chkBxStopType.Checked == yes)
+            if (chkBxStopType.Checked == true)
             {
                 txtBxStopTime.Enabled = false;
             }
@@ -3776,8 +3740,7 @@ namespace WinStart
 
         private void chkBxModelStopType_CheckedChanged(object sender, EventArgs e)
         {
-            bool yes = true;
-            if (chkBxModelStopType.Checked == yes)
+            if (chkBxModelStopType.Checked == true)
             {
                 txtBxModelStopTime.Enabled = false;
                 // The power at the set FLC depends on whether a stop is used, so it is refreshed
@@ -3797,7 +3760,6 @@ namespace WinStart
         /// </summary>
         private void lblModelResult_TextChanged(object sender, EventArgs e)
         {
-            bool yes = true;
             ModelRecord selectedModel = null;
             if (lblModelResult.Text == FileManager.GetString("dlg_no_model"))
             {
@@ -3828,7 +3790,7 @@ namespace WinStart
             flcCalculator.Altitude = altitude;
             double stopTime;
             NumberFormatInfo nfi = new NumberFormatInfo();
-            nfi.NumberDecimalSeparator = WinStart.CalcSelectDialog.GetDecimalSeparator();
+            nfi.NumberDecimalSeparator = GetDecimalSeparator();
             double modelFLC = double.Parse(this.txtBxModelFLC.Text, nfi);
             if (txtBxModelStopTime.Enabled == true)
             {
@@ -3839,8 +3801,6 @@ namespace WinStart
                 stopTime = 0.0;
             }
             int maximumDutyCycle = 3600;
-            double rthha = selectedModel.rthha;
-            double adjustRatio = selectedModel.adjust_ratio;
             double startRatio = startCurrent / 100.0;
             bool validStartFreqVal = false;
             double timeBetweenEvents = 0.0;
@@ -3864,10 +3824,8 @@ namespace WinStart
             {
                 WinStartMessage.ShowWarning(FileManager.GetString("dlg_invalid_params") + Environment.NewLine + FileManager.GetString("dlg_starts_perhour_change"));
                 startsPerHour = (int)(maximumDutyCycle / (startTime + stopTime));
-                int tempStartTime = (int)(startTime + stopTime);
                 startsPerHour = startsPerHour - 1;
-                int startsPerHourValue = startsPerHour;
-                txtBxModelStartsPerHr.Text = startsPerHourValue.ToString();
+                txtBxModelStartsPerHr.Text = startsPerHour.ToString();
             }
             List<String> starterList = new List<string>();
             ModelRecord[] modelList = product.ModelList;
@@ -3896,8 +3854,7 @@ namespace WinStart
                                                                   modelFLC, true, selectedModel.ModelName,
                                                                  selectedModel.max_allowed_flc_from_limits, Convert.ToInt32(this.txtBxModelStartsPerHr.Text), tabNumber,
                                                                  starterList);
-            double watts = flcCalculator.PowerResultSelectModel;
-            this.txtPowerDissipatedSetFLC.Text = watts.ToString("F1");
+            this.txtPowerDissipatedSetFLC.Text = flcCalculator.PowerResultSelectModel.ToString("F1");
 
             // When no model was found, a placeholder replaces the computed power.
             if (lblModelResult.Text == FileManager.GetString("dlg_no_model"))
@@ -3906,8 +3863,7 @@ namespace WinStart
             }
             else
             {
-                double pdResult = flcCalculator.PowerResultSelectModel;
-                this.txtPowerDissipatedSetFLC.Text = pdResult.ToString("F1");
+                this.txtPowerDissipatedSetFLC.Text = flcCalculator.PowerResultSelectModel.ToString("F1");
             }
         }
 
@@ -3916,7 +3872,6 @@ namespace WinStart
         /// </summary>
         private void btnCalculatePDSetFLC_Click(object sender, EventArgs e)
         {
-            bool yes = true;
             ModelRecord selectedModel = null;
             // When the result text is not a model name, the first model is used so the calculation
             // can still run, and the output is then replaced by the placeholder.
@@ -3948,7 +3903,7 @@ namespace WinStart
             flcCalculator.Altitude = altitude;
             double stopTime;
             NumberFormatInfo nfi = new NumberFormatInfo();
-            nfi.NumberDecimalSeparator = WinStart.CalcSelectDialog.GetDecimalSeparator();
+            nfi.NumberDecimalSeparator = GetDecimalSeparator();
             double modelFLC = double.Parse(this.txtBxModelFLC.Text, nfi);
             if (txtBxModelStopTime.Enabled == true)
             {
@@ -3959,8 +3914,6 @@ namespace WinStart
                 stopTime = 0.0;
             }
             int maximumDutyCycle = 3600;
-            double rthha = selectedModel.rthha;
-            double adjustRatio = selectedModel.adjust_ratio;
             double startRatio = startCurrent / 100.0;
             bool validStartFreqVal = false;
             double timeBetweenEvents = 0.0;
@@ -3984,10 +3937,8 @@ namespace WinStart
             {
                 WinStartMessage.ShowWarning(FileManager.GetString("dlg_invalid_params") + Environment.NewLine + FileManager.GetString("dlg_starts_perhour_change"));
                 startsPerHour = (int)(maximumDutyCycle / (startTime + stopTime));
-                int tempStartTime = (int)(startTime + stopTime);
                 startsPerHour = startsPerHour - 1;
-                int startsPerHourValue = startsPerHour;
-                txtBxModelStartsPerHr.Text = startsPerHourValue.ToString();
+                txtBxModelStartsPerHr.Text = startsPerHour.ToString();
             }
 
             // Calculate the maximum FLC.
@@ -4024,8 +3975,7 @@ namespace WinStart
             }
             else
             {
-                double pdResult = flcCalculator.PowerResultSelectModel;
-                this.txtPowerDissipatedSetFLC.Text = pdResult.ToString("F1");
+                this.txtPowerDissipatedSetFLC.Text = flcCalculator.PowerResultSelectModel.ToString("F1");
             }
         }
         /// <summary>
@@ -4078,8 +4028,7 @@ namespace WinStart
 
         private void chkBxModelStopType_Leave(object sender, EventArgs e)
         {
-            bool yes = true;
-            if (chkBxModelStopType.Checked == yes)
+            if (chkBxModelStopType.Checked == true)
             {
                 chkBxStopType.Checked = true;
             }
@@ -4091,8 +4040,7 @@ namespace WinStart
 
         private void chkBxModelInsideDelta_Leave(object sender, EventArgs e)
         {
-            bool yes = true;
-            if (chkBxModelInsideDelta.Checked == yes)
+            if (chkBxModelInsideDelta.Checked == true)
             {
                 chkBxInsideDelta.Checked = true;
             }
@@ -4138,8 +4086,7 @@ namespace WinStart
 
         private void chkBxStopType_Leave(object sender, EventArgs e)
         {
-            bool yes = true;
-            if (chkBxStopType.Checked == yes)
+            if (chkBxStopType.Checked == true)
             {
                 chkBxModelStopType.Checked = true;
             }
@@ -4151,8 +4098,7 @@ namespace WinStart
 
         private void chkBxInsideDelta_Leave(object sender, EventArgs e)
         {
-            bool yes = true;
-            if (chkBxInsideDelta.Checked == yes)
+            if (chkBxInsideDelta.Checked == true)
             {
                 chkBxModelInsideDelta.Checked = true;
             }

@@ -84,15 +84,13 @@ namespace WinStart
         {
             this.EquivalentArea = this.CalcEquivArea((this.W1 / 12.0), (this.H1 / 12.0), (this.D1 / 12.0), 1);
             this.DeltaTemp = this.P1 / (5.5 * this.EquivalentArea * 25.4 * 25.4 * 12.0 * 12.0 / 1000.0 / 1000.0);
-            double area = this.EquivalentArea;
-            this.VentDlg.SurfaceArea = area.ToString("F2");
-            double tempRise = this.DeltaTemp;
-            this.VentDlg.CabinetTempRise = tempRise.ToString("F2");
+            this.VentDlg.SurfaceArea = this.EquivalentArea.ToString("F2");
+            this.VentDlg.CabinetTempRise = this.DeltaTemp.ToString("F2");
             if (this.DeltaTemp > this.MaxDeltaTemp)
             {
                 // The flow is the metric figure times 35.315, i.e. m³ converted to ft³. For 500 W
                 // with a limit of 5: 0.01·500·5/5 = 5, times 35.315 ≈ 176.58.
-                double fanFlow = 0.01 * ((this.P1 * 35.314999999999998) * 5.0) / this.MaxDeltaTemp;
+                double fanFlow = 0.01 * ((this.P1 * 35.315) * 5.0) / this.MaxDeltaTemp;
                 this.VentDlg.MinFanFlow = fanFlow.ToString("F2");
             }
             else
@@ -112,10 +110,8 @@ namespace WinStart
         {
             this.EquivalentArea = this.CalcEquivArea((this.W1 / 1000.0), (this.H1 / 1000.0), (this.D1 / 1000.0), 1);
             this.DeltaTemp = this.CalcTempRise(this.EquivalentArea, this.P1);
-            double area = this.EquivalentArea;
-            this.VentDlg.SurfaceArea = area.ToString("F2");
-            double tempRise = this.DeltaTemp;
-            this.VentDlg.CabinetTempRise = tempRise.ToString("F2");
+            this.VentDlg.SurfaceArea = this.EquivalentArea.ToString("F2");
+            this.VentDlg.CabinetTempRise = this.DeltaTemp.ToString("F2");
             if (this.DeltaTemp > this.MaxDeltaTemp)
             {
                 double fanFlow = 0.01 * this.P1 * 5.0 / this.MaxDeltaTemp;
@@ -134,33 +130,31 @@ namespace WinStart
         /// </summary>
         private double CalcEquivArea(double W, double H, double D, int Mount)
         {
-            double equ_area_result = 0.0;
-            int mountIndex = Mount;
-            mountIndex = mountIndex - 1;
-            switch (mountIndex)
+            double equivArea = 0.0;
+            switch (Mount - 1)
             {
                 case 0:
                     {
-                        equ_area_result = ((1.8 * H) * (W + D)) + ((1.4 * W) * D);
+                        equivArea = ((1.8 * H) * (W + D)) + ((1.4 * W) * D);
                         break;
                     }
                 case 1:
                     {
-                        equ_area_result = ((1.4 * W) * (H + D)) + ((1.8 * D) * H);
+                        equivArea = ((1.4 * W) * (H + D)) + ((1.8 * D) * H);
                         break;
                     }
                 case 2:
                     {
-                        equ_area_result = ((1.4 * D) * (H + W)) + ((1.8 * W) * H);
+                        equivArea = ((1.4 * D) * (H + W)) + ((1.8 * W) * H);
                         break;
                     }
                 case 3:
                     {
-                        equ_area_result = ((1.4 * H) * (W + D)) + ((1.4 * W) * D);
+                        equivArea = ((1.4 * H) * (W + D)) + ((1.4 * W) * D);
                         break;
                     }
             }
-            return equ_area_result;
+            return equivArea;
         }
 
         /// <summary>
@@ -169,8 +163,7 @@ namespace WinStart
         /// </summary>
         private double CalcTempRise(double EquivArea, double Power)
         {
-            double tempRise = Power / (5.5 * EquivArea);
-            return tempRise;
+            return Power / (5.5 * EquivArea);
         }
 
         /// <summary>
@@ -188,8 +181,7 @@ namespace WinStart
             if (value < 1 || value > 10000)
             {
                 this.ShowIntegerWarning(1, 10000);
-                double previous = this.W1;
-                this.VentDlg.CabinetWidth = previous.ToString();
+                this.VentDlg.CabinetWidth = this.W1.ToString();
             }
             else
             {
@@ -215,8 +207,7 @@ namespace WinStart
             if (value < 1 || value > 10000)
             {
                 this.ShowIntegerWarning(1, 10000);
-                double previous = this.H1;
-                this.VentDlg.CabinetHeight = previous.ToString();
+                this.VentDlg.CabinetHeight = this.H1.ToString();
             }
             else
             {
@@ -242,8 +233,7 @@ namespace WinStart
             if (value < 1 || value > 10000)
             {
                 this.ShowIntegerWarning(1, 10000);
-                double previous = this.D1;
-                this.VentDlg.CabinetDepth = previous.ToString();
+                this.VentDlg.CabinetDepth = this.D1.ToString();
             }
             else
             {
@@ -270,8 +260,7 @@ namespace WinStart
             if (value < 1 || value > 9999)
             {
                 this.ShowIntegerWarning(1, 9999);
-                double previous = this.P1;
-                this.VentDlg.Power = previous.ToString();
+                this.VentDlg.Power = this.P1.ToString();
             }
             else
             {
@@ -301,8 +290,7 @@ namespace WinStart
             if (value < 1 || value > 10000)
             {
                 this.ShowIntegerWarning(1, 10000);
-                double previous = this.MaxDeltaTemp;
-                this.VentDlg.MaxTempRise = previous.ToString();
+                this.VentDlg.MaxTempRise = this.MaxDeltaTemp.ToString();
             }
             else
             {
@@ -324,12 +312,9 @@ namespace WinStart
         /// </summary>
         private void ShowIntegerWarning(int value1, int value2)
         {
-            string message = null;
-            message = FileManager.GetString("dlg_please_enter_int");
-            int minimum = value1;
-            message = message.Replace("X", minimum.ToString());
-            int maximum = value2;
-            message = message.Replace("Y", maximum.ToString());
+            string message = FileManager.GetString("dlg_please_enter_int");
+            message = message.Replace("X", value1.ToString());
+            message = message.Replace("Y", value2.ToString());
             WinStartMessage.ShowWarning(message);
         }
     }

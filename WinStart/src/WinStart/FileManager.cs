@@ -147,9 +147,7 @@ namespace WinStart
 
         public List<CultureInfo> GetLanguageCultureList()
         {
-            List<CultureInfo> cultureList =null;
-
-            cultureList = new List<CultureInfo>();
+            List<CultureInfo> cultureList = new List<CultureInfo>();
 
             if (languageList != null)
             {
@@ -180,11 +178,7 @@ namespace WinStart
         public Icon GetDistributorIcon()
         {
             Icon ico = null;
-            Exception e;
             MemoryStream ms = null;
-            
-            e = null;
-            ico = null;
                
             if (DistributorData != null)
             {
@@ -197,8 +191,7 @@ namespace WinStart
                 }
                 catch (Exception er)
                 {
-                    e = er;
-                    WinStartMessage.ShowError("Error loading application icon - " + e.Message);
+                    WinStartMessage.ShowError("Error loading application icon - " + er.Message);
                 }
             }
 

@@ -200,8 +200,7 @@ namespace WinStart
             
             this.lblCompany.Text = FileMngr.DistributorData.DistributorName;
             
-            Size size = new Size(600, 530);
-            this.Size = size;
+            this.Size = new Size(600, 530);
 
             if (FileMngr.DistributorData.BackgroundImage != null)
             {
@@ -210,8 +209,7 @@ namespace WinStart
 
                 // With a background image the window grows to 800x632 and the image is drawn on
                 // the form itself rather than on panelBackground.
-                size = new Size(800, 632);
-                this.Size = size;
+                this.Size = new Size(800, 632);
                 this.BackgroundImage = FileMngr.DistributorData.BackgroundImage;
             }
             else
@@ -390,9 +388,7 @@ namespace WinStart
 
         private void linkLabelWeb_LinkClicked(object sender, LinkLabelLinkClickedEventArgs e)
         {
-            string s = null;
-
-            s = linkLabelWeb.Text;
+            string s = linkLabelWeb.Text;
             
             if (!s.StartsWith("http://") && !s.StartsWith("https://"))
             {
@@ -584,9 +580,7 @@ namespace WinStart
 
         private void languageToolStripMenuItem_Click(object sender, EventArgs e)
         {
-            OptionsDialog langDlg = null;
-
-            langDlg = new OptionsDialog(FileMngr.GetLanguageCultureList());
+            OptionsDialog langDlg = new OptionsDialog(FileMngr.GetLanguageCultureList());
             if (langDlg.ShowDialog() == DialogResult.OK)
             {
                 // The language has changed so update the text in the main form
@@ -636,14 +630,10 @@ namespace WinStart
             StartupNextInstance += this_StartupNextInstance;
         }
         /// <summary>
-        /// The running instance takes no action on a second launch; the cast only retrieves the
-        /// existing main form.
+        /// The running instance takes no action on a second launch.
         /// </summary>
         public void this_StartupNextInstance(object sender, StartupNextInstanceEventArgs e)
         {
-            Form1 form = null;
-
-            form = (Form1)MainForm;
         }
         protected override void OnCreateMainForm()
         {

@@ -20,11 +20,7 @@ namespace WinStart
         {
             get
             {
-                CultureInfo[] cultureArray = null;
-                CultureInfo[] cultureArray2 = null;
-                cultureArray = new CultureInfo[] { new CultureInfo("en-GB"), new CultureInfo("zh-CN"), new CultureInfo("fr-FR") };
-                cultureArray2 = cultureArray;
-                return cultureArray2;
+                return new CultureInfo[] { new CultureInfo("en-GB"), new CultureInfo("zh-CN"), new CultureInfo("fr-FR") };
             }
         }
 

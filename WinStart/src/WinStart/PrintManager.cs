@@ -48,7 +48,6 @@ namespace WinStart
             float yPos;
             string line = null;
             Font printFont = null;
-            string stream;
             StringReader rdr;
             StringFormat tabs;
             float[] tabStops;
@@ -64,11 +63,7 @@ namespace WinStart
             yPos = 0;
             count = 0;
 
-            stream = this.PrintText;
-
-            line = null;
-
-            rdr = new StringReader(stream);
+            rdr = new StringReader(this.PrintText);
 
             tabs = new StringFormat();
 

@@ -180,9 +180,7 @@ namespace WinStart
         {
             get
             {
-                Keys keys;
-                keys = this.validateKey;
-                return keys;
+                return this.validateKey;
             }
             set
             {
@@ -200,8 +198,7 @@ namespace WinStart
 
         private void InitializeComponent()
         {
-            ComponentResourceManager manager = null;
-            manager = new ComponentResourceManager(typeof(VentDialog));
+            ComponentResourceManager manager = new ComponentResourceManager(typeof(VentDialog));
             this.lblCabinetWidth = new Label();
             this.lblCabinetHeight = new Label();
             this.lblCabinetDepth = new Label();
@@ -358,8 +355,7 @@ namespace WinStart
         {
             if (!this.ValidateNumericText(this.txtBxCabinetW.Text))
             {
-                string invalidValue = "-1";
-                this.CabinetWidthUpdated(invalidValue);
+                this.CabinetWidthUpdated("-1");
             }
             else
             {
@@ -371,8 +367,7 @@ namespace WinStart
         {
             if (!this.ValidateNumericText(this.txtBxCabinetH.Text))
             {
-                string invalidValue = "-1";
-                this.CabinetHeightUpdated(invalidValue);
+                this.CabinetHeightUpdated("-1");
             }
             else
             {
@@ -384,8 +379,7 @@ namespace WinStart
         {
             if (!this.ValidateNumericText(this.txtBxCabinetD.Text))
             {
-                string invalidValue = "-1";
-                this.CabinetDepthUpdated(invalidValue);
+                this.CabinetDepthUpdated("-1");
             }
             else
             {
@@ -397,8 +391,7 @@ namespace WinStart
         {
             if (!this.ValidateNumericText(this.txtBxPower.Text))
             {
-                string invalidValue = "-1";
-                this.PowerUpdated(invalidValue);
+                this.PowerUpdated("-1");
             }
             else
             {
@@ -410,8 +403,7 @@ namespace WinStart
         {
             if (!this.ValidateNumericText(this.txtBxMaxTempRise.Text))
             {
-                string invalidValue = "-1";
-                this.TempRiseUpdated(invalidValue);
+                this.TempRiseUpdated("-1");
             }
             else
             {
@@ -425,10 +417,8 @@ namespace WinStart
         /// </summary>
         private bool ValidateNumericText(string value)
         {
-            bool flag_output;
             double parsed;
-            flag_output = double.TryParse(value, out parsed);
-            return flag_output;
+            return double.TryParse(value, out parsed);
         }
 
         /// <summary>
@@ -438,8 +428,7 @@ namespace WinStart
         /// </summary>
         private string GetEnclosureVentilationCopyPrintText()
         {
-            string outputText = null;
-            outputText = this.distributor.DistributorName + " " + FileManager.GetString("clip_starter_selection") + "\n";
+            string outputText = this.distributor.DistributorName + " " + FileManager.GetString("clip_starter_selection") + "\n";
             outputText = outputText + FileManager.ApplicationName + ": " + FileManager.GetString("clip_version") + " " + this.distributor.ApplicationVersionString + "\n";
             // Two separate reads of the clock; across a minute or midnight boundary, the date and
             // time shown can come from slightly different instants.
@@ -482,8 +471,7 @@ namespace WinStart
 
         private void btnPrint_Click(object sender, EventArgs e)
         {
-            PrintManager manager = null;
-            manager = new PrintManager();
+            PrintManager manager = new PrintManager();
             manager.PrintPage(FileManager.ApplicationName + " " + FileManager.GetString("clip_starter_selection"), this.GetEnclosureVentilationCopyPrintText());
         }
 

@@ -24,20 +24,12 @@ namespace WinStart
 
         public static DialogResult ShowWarningYesNo(string MessageText)
         {
-            DialogResult result;
-
-            result = MessageBox.Show(MessageText, FileManager.ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
-
-            return result;
+            return MessageBox.Show(MessageText, FileManager.ApplicationName, MessageBoxButtons.YesNo, MessageBoxIcon.Warning);
         }
 
         public static DialogResult ShowWarningOkCancel(string MessageText)
         {
-            DialogResult result;
-
-            result = MessageBox.Show(MessageText, FileManager.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
-
-            return result;
+            return MessageBox.Show(MessageText, FileManager.ApplicationName, MessageBoxButtons.OKCancel, MessageBoxIcon.Warning);
         }
 
 
