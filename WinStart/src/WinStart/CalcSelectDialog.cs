@@ -812,11 +812,6 @@ namespace WinStart
 
             if (File.Exists(prmPath))
             {
-                fs = null;
-                sr = null;
-                text = null;
-                validated = false;
-
                 try
                 {
                     fs = new FileStream(prmPath, FileMode.Open, FileAccess.Read);
@@ -3557,7 +3552,7 @@ namespace WinStart
                 
                 // The application values are stored in four columns by motor current band: below
                 // 60 A, 60 to 199 A, 200 to 584 A, and above 584 A.
-                LV3Index = 0;
+                LV3Index = ApplicationRecord.APP_VALUES_60A;
                 if (modelFLC < 60)
                 {
                     LV3Index = ApplicationRecord.APP_VALUES_60A;

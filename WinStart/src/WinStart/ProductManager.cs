@@ -28,10 +28,6 @@ namespace WinStart
             ModelRecord[] models;
             ProductRecord[] prods;
 
-            p = null;
-            models = null;
-            m = null;
-
 
             bool success = true;
 
@@ -143,8 +139,6 @@ namespace WinStart
                 ProductRecord[] prods;
                 ProductRecord prod;
                 ProductRecord foundProduct = null;
-
-                prod = null;
 
                 prods = this.ProductList;
 
